@@ -1,0 +1,23 @@
+// Stand-in for msclr's marshalling char buffer: one pointer to a block from the native heap.
+using System.Runtime.InteropServices;
+
+namespace msclr.interop.details
+{
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	internal struct ft
+	{
+	}
+}
+
+internal unsafe partial class Module1
+{
+	internal static void* glw(ulong _Size)
+	{
+		return NativeMemory.Alloc((nuint)(_Size));
+	}
+
+	internal static void gmh(sbyte* _Ptr)
+	{
+		NativeMemory.Free(_Ptr);
+	}
+}
