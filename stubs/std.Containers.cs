@@ -35,12 +35,12 @@ internal unsafe partial class Module1
 
 	internal static void drn(std.NativeRecordTen* d, std.NativeRecordTen* _Right)
 	{
-		var _Bytes = (ulong)(((sbyte**)(_Right))[1] - ((sbyte**)(_Right))[0]);
-
 		if (d == _Right)
 		{
 			return;
 		}
+
+		var _Bytes = (ulong)(((sbyte**)(_Right))[1] - ((sbyte**)(_Right))[0]);
 
 		if (_Bytes <= (ulong)(((sbyte**)(d))[2] - ((sbyte**)(d))[0]))
 		{

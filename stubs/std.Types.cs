@@ -1,5 +1,5 @@
-// Stand-in for the C++ standard library's types that Module1 names: only their sizes, which
-// the helpers in std.Helpers.cs lay out by hand.
+// Stand-in for the C++ standard library's types that Module1 names: only their sizes, since
+// the stand-ins beside this file lay out their bytes by hand.
 using System.Runtime.InteropServices;
 
 namespace std
