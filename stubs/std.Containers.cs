@@ -12,10 +12,11 @@ internal unsafe partial class Module1
 	internal static void drm(std.NativeRecordTen* d, std.NativeRecordTen* _Right)
 	{
 		var _Bytes = (ulong)(((sbyte**)(_Right))[1] - ((sbyte**)(_Right))[0]);
-		var _First = (_Bytes == 0ul) ? null : (sbyte*)(dnq(_Bytes / 48ul, 48ul, true));
+		sbyte* _First = null;
 
-		if (_First != null)
+		if (_Bytes != 0ul)
 		{
+			_First = (sbyte*)(dnq(_Bytes / 48ul, 48ul, true));
 			memmove(_First, ((sbyte**)(_Right))[0], _Bytes);
 		}
 
