@@ -346,7 +346,7 @@ internal unsafe partial class Module1
 			: 2);
 	}
 
-	internal static std.dd* GetWideStringAt(
+	internal static std.dd* GetNarrowStringAt(
 		std.NativeRecordEight* d, 
 		ulong _Pos)
 	{
@@ -414,7 +414,7 @@ internal unsafe partial class Module1
 		return dxn(d, 1ul, _Ch);
 	}
 
-	internal static std.dm* AssignNarrowString(std.dm* d, std.dm* _Right)
+	internal static std.dm* AssignWideString(std.dm* d, std.dm* _Right)
 	{
 		// Self-assignment guard. Resetting d first would also reset _Right when both point to the
 		// same string, which would leave nothing to copy.
@@ -427,13 +427,13 @@ internal unsafe partial class Module1
 		return d;
 	}
 
-	internal static void ResizeWideString(std.dd* d, ulong _Newsize)
+	internal static void ResizeNarrowString(std.dd* d, ulong _Newsize)
 	{
 		// A grown string is filled with 0.
 		dsn(d, _Newsize, (sbyte)0);
 	}
 
-	internal static std.dd* AssignWideString(std.dd* d, std.dd* _Right)
+	internal static std.dd* AssignNarrowString(std.dd* d, std.dd* _Right)
 	{
 		// Offset 0 with a count of ulong.MaxValue takes the whole of _Right, whatever its length.
 		return (dsq(d, _Right, 0ul, ulong.MaxValue));
@@ -499,22 +499,22 @@ internal unsafe partial class Module1
 		return (*((std.hd**)(d)));
 	}
 
-	internal static std.dd** GetWideStringSlot(std.hj* d)
+	internal static std.dd** GetNarrowStringSlot(std.hj* d)
 	{
 		return (std.dd**)(d);
 	}
 
-	internal static std.dd** GetWideStringSlotConst(std.hj* d)
+	internal static std.dd** GetNarrowStringSlotConst(std.hj* d)
 	{
 		return (std.dd**)(d);
 	}
 
-	internal static std.hk* GetWideStringAllocator(std.hj* d)
+	internal static std.hk* GetNarrowStringAllocator(std.hj* d)
 	{
 		return (std.hk*)(d);
 	}
 
-	internal static void VerifyWideStringRange(std.NativeRecordEight* d, 
+	internal static void VerifyNarrowStringRange(std.NativeRecordEight* d, 
 		std.dd* _First, 
 		std.dd* _Last)
 	{
@@ -648,7 +648,7 @@ internal unsafe partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool IsLessWideString(std.ht* d, 
+	internal static bool IsLessNarrowString(std.ht* d, 
 		std.dd* _Left, 
 		std.dd* _Right)
 	{
@@ -747,7 +747,7 @@ internal unsafe partial class Module1
 		return (std.im*)(d);
 	}
 
-	internal static void ResizeNarrowString(std.dm* d, ulong _Newsize)
+	internal static void ResizeWideString(std.dm* d, ulong _Newsize)
 	{
 		// A grown string is filled with '\0'.
 		dxi(d, _Newsize, '\0');
@@ -758,7 +758,7 @@ internal unsafe partial class Module1
 		return (dxn(d, _Right, 0ul, ulong.MaxValue));
 	}
 
-	internal static std.dd* AssignWideStringCopy(std.dd* d, std.dd* _Right)
+	internal static std.dd* AssignNarrowStringCopy(std.dd* d, std.dd* _Right)
 	{
 		return (dsq(d, _Right, 0ul, ulong.MaxValue));
 	}
@@ -798,34 +798,34 @@ internal unsafe partial class Module1
 		dnr(*((void**) (d)), 1ul, 32ul);
 	}
 
-	internal static std.hk* GetWideStringAllocator(std.iz* d)
+	internal static std.hk* GetNarrowStringAllocator(std.iz* d)
 	{
 		return (std.hk*)(d);
 	}
 
-	internal static void DeallocateWideStrings(std.hk* d, 
+	internal static void DeallocateNarrowStrings(std.hk* d, 
 		std.dd* _Ptr, 
 		ulong _Count)
 	{
 		dnr(_Ptr, _Count, 32ul);
 	}
 
-	internal static std.ja* GetWideStringProxy(std.hj* d)
+	internal static std.ja* GetNarrowStringProxy(std.hj* d)
 	{
 		return (std.ja*)(d);
 	}
 
-	internal static std.ja* GetWideStringProxyConst(std.hj* d)
+	internal static std.ja* GetNarrowStringProxyConst(std.hj* d)
 	{
 		return (std.ja*)(d);
 	}
 
-	internal static void CopyWideStringStorage(std.hj* d, 
+	internal static void CopyNarrowStringStorage(std.hj* d, 
 		std.hj* _Right)
 	{
 	}
 
-	internal static void ReleaseWideStringStorage(std.hj* d)
+	internal static void ReleaseNarrowStringStorage(std.hj* d)
 	{
 	}
 
@@ -1271,12 +1271,12 @@ internal unsafe partial class Module1
 		return d;
 	}
 
-	internal static std.ja* GetWideStringProxy(std.iz* d)
+	internal static std.ja* GetNarrowStringProxy(std.iz* d)
 	{
 		return (std.ja*)(d);
 	}
 
-	internal static std.ja* GetWideStringProxyConst(std.iz* d)
+	internal static std.ja* GetNarrowStringProxyConst(std.iz* d)
 	{
 		return (std.ja*)(d);
 	}
@@ -1287,18 +1287,18 @@ internal unsafe partial class Module1
 		return 576460752303423487ul;
 	}
 
-	internal static std.dd* AllocateWideStrings(std.hk* d,
+	internal static std.dd* AllocateNarrowStrings(std.hk* d,
 		ulong _Count)
 	{
 		return ((std.dd*)(dnq(_Count, 32ul, true)));
 	}
 
-	internal static std.hk* GetWideStringAllocatorConst(std.hj* d)
+	internal static std.hk* GetNarrowStringAllocatorConst(std.hj* d)
 	{
 		return (std.hk*)(d);
 	}
 
-	internal static void DeallocateWideStrings(std.ko* d,
+	internal static void DeallocateNarrowStrings(std.ko* d,
 		std.dd* _Ptr,
 		ulong _Count)
 	{

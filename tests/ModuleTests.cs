@@ -155,11 +155,11 @@ public unsafe class ModuleTests
 		Assert.Equal("abcdefghijx", Text(&text));
 		Module1.AppendWholeString(&tail, &text);
 		Assert.Equal("xabcdefghijx", Text(&tail));
-		Module1.AssignNarrowString(&copy, &tail);
+		Module1.AssignWideString(&copy, &tail);
 		Assert.Equal("xabcdefghijx", Text(&copy));
-		Module1.ResizeNarrowString(&copy, 3ul);
+		Module1.ResizeWideString(&copy, 3ul);
 		Assert.Equal("xab", Text(&copy));
-		Module1.ResizeNarrowString(&copy, 5ul);
+		Module1.ResizeWideString(&copy, 5ul);
 		Assert.Equal("xab\0\0", Text(&copy));
 		Assert.Equal("xabcdefghijx", Text(&tail));
 	}
@@ -188,10 +188,10 @@ public unsafe class ModuleTests
 
 		Module1.AppendWholeString(&half, &half);
 		Assert.Equal("abcdabcd", Text(&half));
-		Module1.AssignNarrowString(&half, &half);
+		Module1.AssignWideString(&half, &half);
 		Assert.Equal("abcdabcd", Text(&half));
 		Narrow(&narrow, "abc");
-		Module1.AssignWideString(&narrow, &narrow);
+		Module1.AssignNarrowString(&narrow, &narrow);
 		Assert.Equal("abc", Text(&narrow));
 	}
 
@@ -203,16 +203,16 @@ public unsafe class ModuleTests
 		var longer = new std.dd();
 
 		Narrow(&text, "abc");
-		Module1.ResizeWideString(&text, 5ul);
+		Module1.ResizeNarrowString(&text, 5ul);
 		Assert.Equal("abc\0\0", Text(&text));
-		Module1.ResizeWideString(&text, 2ul);
+		Module1.ResizeNarrowString(&text, 2ul);
 		Assert.Equal("ab", Text(&text));
 		Narrow(&copy, "zzzz");
-		Module1.AssignWideString(&copy, &text);
+		Module1.AssignNarrowString(&copy, &text);
 		Assert.Equal("ab", Text(&copy));
 		Narrow(&longer, "abc");
-		Module1.ResizeWideString(&longer, 20ul);
-		Module1.AssignWideStringCopy(&copy, &longer);
+		Module1.ResizeNarrowString(&longer, 20ul);
+		Module1.AssignNarrowStringCopy(&copy, &longer);
 		Assert.Equal("abc" + new string('\0', 17), Text(&copy));
 
 		std.dd ab, abc, b, high;
@@ -221,12 +221,12 @@ public unsafe class ModuleTests
 		Narrow(&abc, "abc");
 		Narrow(&b, "b");
 		Narrow(&high, "\u00c8");
-		Assert.True(Module1.IsLessWideString(null, &ab, &abc));
-		Assert.False(Module1.IsLessWideString(null, &abc, &ab));
-		Assert.False(Module1.IsLessWideString(null, &b, &abc));
-		Assert.True(Module1.IsLessWideString(null, &abc, &b));
-		Assert.False(Module1.IsLessWideString(null, &abc, &abc));
-		Assert.True(Module1.IsLessWideString(null, &b, &high));
+		Assert.True(Module1.IsLessNarrowString(null, &ab, &abc));
+		Assert.False(Module1.IsLessNarrowString(null, &abc, &ab));
+		Assert.False(Module1.IsLessNarrowString(null, &b, &abc));
+		Assert.True(Module1.IsLessNarrowString(null, &abc, &b));
+		Assert.False(Module1.IsLessNarrowString(null, &abc, &abc));
+		Assert.True(Module1.IsLessNarrowString(null, &b, &high));
 	}
 
 	[Fact]
@@ -282,16 +282,16 @@ public unsafe class ModuleTests
 	public void StringVector()
 	{
 		var vector = new std.NativeRecordEight();
-		var first = Module1.AllocateWideStrings((std.hk*)(null), 2ul);
+		var first = Module1.AllocateNarrowStrings((std.hk*)(null), 2ul);
 
 		Narrow(first, "short");
 		Narrow(first + 1, "x");
-		Module1.ResizeWideString(first + 1, 20ul);
+		Module1.ResizeNarrowString(first + 1, 20ul);
 		((std.dd**)(&vector))[0] = first;
 		((std.dd**)(&vector))[1] = ((std.dd**)(&vector))[2] = first + 2;
-		Assert.Equal("short", Text(Module1.GetWideStringAt(&vector, 0ul)));
-		Assert.True(Module1.GetWideStringAt(&vector, 1ul) == first + 1);
-		Assert.Equal(20, Text(Module1.GetWideStringAt(&vector, 1ul)).Length);
+		Assert.Equal("short", Text(Module1.GetNarrowStringAt(&vector, 0ul)));
+		Assert.True(Module1.GetNarrowStringAt(&vector, 1ul) == first + 1);
+		Assert.Equal(20, Text(Module1.GetNarrowStringAt(&vector, 1ul)).Length);
 		Module1.ClearVectorStorage(&vector);
 		Assert.True(Zero(&vector, 24));
 	}
@@ -321,7 +321,7 @@ public unsafe class ModuleTests
 		{
 			var key = Module1.GetListValue(null, Module1.GetListIteratorValue(&it));
 
-			Assert.True(last == null || Module1.IsLessWideString(null, last, key));
+			Assert.True(last == null || Module1.IsLessNarrowString(null, last, key));
 			keys += Text(key);
 			last = key;
 			nodes[count++] = *((std.hd**)(&it));
