@@ -763,37 +763,37 @@ internal unsafe partial class Module1
 		return (dsq(d, _Right, 0ul, ulong.MaxValue));
 	}
 
-	internal static void ReleaseIpNode(std.ip* d)
+	internal static void ReleaseNode(std.ip* d)
 	{
 		dnr(*((void**) (d)), 1ul, 56ul);
 	}
 
-	internal static void ReleaseIqNode(std.iq* d)
+	internal static void ReleaseNode(std.iq* d)
 	{
 		dnr(*((void**) (d)), 1ul, 40ul);
 	}
 
-	internal static void ReleaseIrNode(std.ir* d)
+	internal static void ReleaseNode(std.ir* d)
 	{
 		dnr(*((void**) (d)), 1ul, 24ul);
 	}
 
-	internal static void ReleaseItNode(std.it* d)
+	internal static void ReleaseNode(std.it* d)
 	{
 		dnr(*((void**) (d)), 1ul, 32ul);
 	}
 
-	internal static void ReleaseIuNode(std.iu* d)
+	internal static void ReleaseNode(std.iu* d)
 	{
 		dnr(*((void**) (d)), 1ul, 32ul);
 	}
 
-	internal static void ReleaseIvNode(std.iv* d)
+	internal static void ReleaseNode(std.iv* d)
 	{
 		dnr(*((void**) (d)), 1ul, 40ul);
 	}
 
-	internal static void ReleaseIwNode(std.iw* d)
+	internal static void ReleaseNode(std.iw* d)
 	{
 		dnr(*((void**) (d)), 1ul, 32ul);
 	}
@@ -979,7 +979,7 @@ internal unsafe partial class Module1
 		return ((std.dd*)(_Val));
 	}
 
-	internal static void ReleaseJiNode(std.ji* d)
+	internal static void ReleaseNode(std.ji* d)
 	{
 		dnr(*((void**) (d)), 1ul, 56ul);
 	}
@@ -994,7 +994,7 @@ internal unsafe partial class Module1
 		return d;
 	}
 
-	internal static void ReleaseJlNode(std.jl* d)
+	internal static void ReleaseNode(std.jl* d)
 	{
 		dnr(*((void**) (d)), 1ul, 40ul);
 	}
@@ -1022,7 +1022,7 @@ internal unsafe partial class Module1
 		return d;
 	}
 
-	internal static void ReleaseJnNode(std.jn* d)
+	internal static void ReleaseNode(std.jn* d)
 	{
 		dnr(*((void**) (d)), 1ul, 24ul);
 	}
@@ -1037,7 +1037,7 @@ internal unsafe partial class Module1
 		return d;
 	}
 
-	internal static void ReleaseJqNode(std.jq* d)
+	internal static void ReleaseNode(std.jq* d)
 	{
 		dnr(*((void**) (d)), 1ul, 32ul);
 	}
@@ -1061,7 +1061,7 @@ internal unsafe partial class Module1
 		return d;
 	}
 
-	internal static void ReleaseJtNode(std.jt* d)
+	internal static void ReleaseNode(std.jt* d)
 	{
 		dnr(*((void**) (d)), 1ul, 32ul);
 	}
@@ -1085,7 +1085,7 @@ internal unsafe partial class Module1
 		return d;
 	}
 
-	internal static void ReleaseJwNode(std.jw* d)
+	internal static void ReleaseNode(std.jw* d)
 	{
 		dnr(*((void**) (d)), 1ul, 40ul);
 	}
@@ -1109,7 +1109,7 @@ internal unsafe partial class Module1
 		return d;
 	}
 
-	internal static void ReleaseJzNode(std.jz* d)
+	internal static void ReleaseNode(std.jz* d)
 	{
 		dnr(*((void**) (d)), 1ul, 32ul);
 	}
@@ -1281,7 +1281,7 @@ internal unsafe partial class Module1
 		return (std.ja*)(d);
 	}
 
-	internal static ulong GetHkMaxSize(std.hk* d, std._Nil _Tag)
+	internal static ulong GetNarrowStringMaxCount(std.hk* d, std._Nil _Tag)
 	{
 		// Must equal the limit in GetVectorMaxSize, because both bound 32-byte elements.
 		return 576460752303423487ul;
