@@ -175,47 +175,47 @@ internal unsafe partial class Module1
 
 	internal static void DisposeBinaryOutputArchive(cereal.BinaryOutputArchive* d)
 	{
-		dpk((cereal.dq*)(d));
+		Destroy((cereal.dq*)(d));
 	}
 
 	internal static void DisposeNativeRecord(std.dr* d)
 	{
-		dsd((std.et*)(d));
+		Destroy((std.et*)(d));
 	}
 
 	internal static void DisposeNativeRecord(std.ds* d)
 	{
-		dsc((std.es*)(d));
+		Destroy((std.es*)(d));
 	}
 
 	internal static void DisposeNativeRecord(std.dt* d)
 	{
-		dsb((std.er*)(d));
+		Destroy((std.er*)(d));
 	}
 
 	internal static void DisposeNativeRecord(std.du* d)
 	{
-		dsa((std.eq*)(d));
+		Destroy((std.eq*)(d));
 	}
 
 	internal static void DisposeBinaryInputArchive(cereal.BinaryInputArchive* d)
 	{
-		dpt((cereal.dw*)(d));
+		Destroy((cereal.dw*)(d));
 	}
 
 	internal static void DisposeNativeRecord(std.dx* d)
 	{
-		drz((std.ep*)(d));
+		Destroy((std.ep*)(d));
 	}
 
 	internal static void DisposeNativeRecord(std.dy* d)
 	{
-		dry((std.eo*)(d));
+		Destroy((std.eo*)(d));
 	}
 
 	internal static void DisposeNativeRecord(std.dz* d)
 	{
-		dse((std.ev*)(d));
+		Destroy((std.ev*)(d));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -254,19 +254,19 @@ internal unsafe partial class Module1
 
 	internal static void ClearDonglePropsList(uc.Dongle.DonglePropsList* d)
 	{
-		dva((std.NativeRecordTen*)(d));
+		Tidy((std.NativeRecordTen*)(d));
 	}
 
 	internal static uc.Dongle.DonglePropsList* AssignDonglePropsList(uc.Dongle.DonglePropsList* d, uc.Dongle.DonglePropsList* _Right)
 	{
-		drm((std.NativeRecordTen*)(d), (std.NativeRecordTen*)(_Right));
+		CopyConstruct((std.NativeRecordTen*)(d), (std.NativeRecordTen*)(_Right));
 
 		return d;
 	}
 
 	internal static uc.Dongle.DonglePropsList* ReplaceDonglePropsList(uc.Dongle.DonglePropsList* d, uc.Dongle.DonglePropsList* _Right)
 	{
-		hen((std.NativeRecordTen*)(d), (std.NativeRecordTen*)(_Right));
+		MoveConstruct((std.NativeRecordTen*)(d), (std.NativeRecordTen*)(_Right));
 
 		return d;
 	}
@@ -309,7 +309,7 @@ internal unsafe partial class Module1
 	[SpecialName]
 	internal static uc.Dongle.DonglePropsList* CopyAssignDonglePropsList(uc.Dongle.DonglePropsList* d, uc.Dongle.DonglePropsList* _Right)
 	{
-		drn((std.NativeRecordTen*)(d), (std.NativeRecordTen*)(_Right));
+		CopyAssign((std.NativeRecordTen*)(d), (std.NativeRecordTen*)(_Right));
 
 		return d;
 	}
@@ -357,7 +357,7 @@ internal unsafe partial class Module1
 
 	internal static void ClearVectorStorage(std.NativeRecordEight* d)
 	{
-		duk(d);
+		Tidy(d);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -377,12 +377,12 @@ internal unsafe partial class Module1
 
 	internal static void ClearDongleList(std.NativeRecordTen* d)
 	{
-		dva(d);
+		Tidy(d);
 	}
 
 	internal static std.em* IncrementListIterator(std.em* d)
 	{
-		dyr((std.hc*)(d));
+		Increment((std.hc*)(d));
 
 		return d;
 	}
@@ -411,7 +411,7 @@ internal unsafe partial class Module1
 		std.dm* d, 
 		[MarshalAs(UnmanagedType.U2)] char _Ch)
 	{
-		return dxn(d, 1ul, _Ch);
+		return Append(d, 1ul, _Ch);
 	}
 
 	internal static std.dm* AssignWideString(std.dm* d, std.dm* _Right)
@@ -420,8 +420,8 @@ internal unsafe partial class Module1
 		// same string, which would leave nothing to copy.
 		if (d != _Right)
 		{
-			dxh(d, true, 0ul);
-			dxo(d, _Right);
+			Tidy(d, true, 0ul);
+			Assign(d, _Right);
 		}
 
 		return d;
@@ -430,13 +430,13 @@ internal unsafe partial class Module1
 	internal static void ResizeNarrowString(std.dd* d, ulong _Newsize)
 	{
 		// A grown string is filled with 0.
-		dsn(d, _Newsize, (sbyte)0);
+		Resize(d, _Newsize, (sbyte)0);
 	}
 
 	internal static std.dd* AssignNarrowString(std.dd* d, std.dd* _Right)
 	{
 		// Offset 0 with a count of ulong.MaxValue takes the whole of _Right, whatever its length.
-		return (dsq(d, _Right, 0ul, ulong.MaxValue));
+		return (Assign(d, _Right, 0ul, ulong.MaxValue));
 	}
 
 	internal static sbyte* ReleaseHandle(msclr.interop.details.ft* d)
@@ -457,7 +457,7 @@ internal unsafe partial class Module1
 
 	internal static void FreeHandle(msclr.interop.details.ft* d)
 	{
-		gmh(*((sbyte**)(d)));
+		DeleteArray(*((sbyte**)(d)));
 	}
 
 	/// <summary>
@@ -465,7 +465,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static msclr.interop.details.ft* AllocateHandle(msclr.interop.details.ft* d, ulong _size)
 	{
-		*((sbyte**)(d)) = (sbyte*)glw(_size);
+		*((sbyte**)(d)) = (sbyte*)NewArray(_size);
 
 		return d;
 	}
@@ -600,7 +600,7 @@ internal unsafe partial class Module1
 
 	internal static std.ba* IncrementListIterator(std.ba* d)
 	{
-		dyr((std.hc*)(d));
+		Increment((std.hc*)(d));
 
 		return d;
 	}
@@ -639,7 +639,7 @@ internal unsafe partial class Module1
 	{
 		// List nodes are freed as one 96-byte block. FreeListNode and DeallocateListNodes use the
 		// same size, and all three must agree.
-		dnr(*((void**) (d)), 1ul, 96ul);
+		Deallocate(*((void**) (d)), 1ul, 96ul);
 	}
 
 	internal static std.hd** GetListHeadNode(std.bb* d)
@@ -652,42 +652,42 @@ internal unsafe partial class Module1
 		std.dd* _Left, 
 		std.dd* _Right)
 	{
-		return (dsm(_Left, _Right) < 0);
+		return (Compare(_Left, _Right) < 0);
 	}
 
 	internal static void ClearNodeList(std.NativeRecordFive* d)
 	{
-		eag(d);
+		Tidy(d);
 	}
 
 	internal static void ClearNodeListOfLinks(std.NativeRecordSix* d)
 	{
-		eal(d);
+		Tidy(d);
 	}
 
 	internal static void ClearTreeNodes(std.NativeRecordTwo* d)
 	{
-		ear(d);
+		Destroy(d);
 	}
 
 	internal static void ClearTreeRoot(std.NativeRecordThree* d)
 	{
-		eaw(d);
+		Destroy(d);
 	}
 
 	internal static void ClearMapNodes(std.NativeRecordSeven* d)
 	{
-		ebc(d);
+		Destroy(d);
 	}
 
 	internal static void ClearMapRoot(std.NativeRecordOne* d)
 	{
-		ebi(d);
+		Destroy(d);
 	}
 
 	internal static void ClearMapTree(std.NativeRecordFour* d)
 	{
-		ebo(d);
+		Destroy(d);
 	}
 
 	internal static void ReleaseWideBuffer(std.gz._Bxty* d)
@@ -750,52 +750,52 @@ internal unsafe partial class Module1
 	internal static void ResizeWideString(std.dm* d, ulong _Newsize)
 	{
 		// A grown string is filled with '\0'.
-		dxi(d, _Newsize, '\0');
+		Resize(d, _Newsize, '\0');
 	}
 
 	internal static std.dm* AppendToString(std.dm* d, std.dm* _Right)
 	{
-		return (dxn(d, _Right, 0ul, ulong.MaxValue));
+		return (Append(d, _Right, 0ul, ulong.MaxValue));
 	}
 
 	internal static std.dd* AssignNarrowStringCopy(std.dd* d, std.dd* _Right)
 	{
-		return (dsq(d, _Right, 0ul, ulong.MaxValue));
+		return (Assign(d, _Right, 0ul, ulong.MaxValue));
 	}
 
 	internal static void ReleaseNode(std.ip* d)
 	{
-		dnr(*((void**) (d)), 1ul, 56ul);
+		Deallocate(*((void**) (d)), 1ul, 56ul);
 	}
 
 	internal static void ReleaseNode(std.iq* d)
 	{
-		dnr(*((void**) (d)), 1ul, 40ul);
+		Deallocate(*((void**) (d)), 1ul, 40ul);
 	}
 
 	internal static void ReleaseNode(std.ir* d)
 	{
-		dnr(*((void**) (d)), 1ul, 24ul);
+		Deallocate(*((void**) (d)), 1ul, 24ul);
 	}
 
 	internal static void ReleaseNode(std.it* d)
 	{
-		dnr(*((void**) (d)), 1ul, 32ul);
+		Deallocate(*((void**) (d)), 1ul, 32ul);
 	}
 
 	internal static void ReleaseNode(std.iu* d)
 	{
-		dnr(*((void**) (d)), 1ul, 32ul);
+		Deallocate(*((void**) (d)), 1ul, 32ul);
 	}
 
 	internal static void ReleaseNode(std.iv* d)
 	{
-		dnr(*((void**) (d)), 1ul, 40ul);
+		Deallocate(*((void**) (d)), 1ul, 40ul);
 	}
 
 	internal static void ReleaseNode(std.iw* d)
 	{
-		dnr(*((void**) (d)), 1ul, 32ul);
+		Deallocate(*((void**) (d)), 1ul, 32ul);
 	}
 
 	internal static std.hk* GetNarrowStringAllocator(std.iz* d)
@@ -807,7 +807,7 @@ internal unsafe partial class Module1
 		std.dd* _Ptr, 
 		ulong _Count)
 	{
-		dnr(_Ptr, _Count, 32ul);
+		Deallocate(_Ptr, _Count, 32ul);
 	}
 
 	internal static std.ja* GetNarrowStringProxy(std.hj* d)
@@ -874,14 +874,14 @@ internal unsafe partial class Module1
 		uc.Dongle.DongleProperties* _Ptr, 
 		ulong _Count)
 	{
-		dnr(_Ptr, _Count, 48ul);
+		Deallocate(_Ptr, _Count, 48ul);
 	}
 
 	internal static uc.Dongle.DongleProperties* AllocateDongleProperties(std.hm* d, 
 		ulong _Count)
 	{
 		// The element size here (48) must match the size DestroyDongleProperties frees with.
-		return ((uc.Dongle.DongleProperties*)(dnq(_Count, 48ul, true)));
+		return ((uc.Dongle.DongleProperties*)(Allocate(_Count, 48ul, true)));
 	}
 
 	internal static std.hp* GetDongleValueHolderConst(std.ho* d)
@@ -965,7 +965,7 @@ internal unsafe partial class Module1
 	internal static void FreeListNode(std.hs* d, 
 		std.hd* _Pnode)
 	{
-		dnr(_Pnode, 1ul, 96ul);
+		Deallocate(_Pnode, 1ul, 96ul);
 	}
 
 	internal static std.hd** GetNodeLink(std.hd* _Pnode)
@@ -981,12 +981,12 @@ internal unsafe partial class Module1
 
 	internal static void ReleaseNode(std.ji* d)
 	{
-		dnr(*((void**) (d)), 1ul, 56ul);
+		Deallocate(*((void**) (d)), 1ul, 56ul);
 	}
 
 	internal static void ClearHashTable(std.hv* d)
 	{
-		een(d);
+		Destroy(d);
 	}
 
 	internal static std.jk* GetHashAllocator(std.jk* d)
@@ -996,12 +996,12 @@ internal unsafe partial class Module1
 
 	internal static void ReleaseNode(std.jl* d)
 	{
-		dnr(*((void**) (d)), 1ul, 40ul);
+		Deallocate(*((void**) (d)), 1ul, 40ul);
 	}
 
 	internal static void ClearHashTable(std.hx* d)
 	{
-		efc(d);
+		Destroy(d);
 	}
 
 	/// <summary>
@@ -1024,12 +1024,12 @@ internal unsafe partial class Module1
 
 	internal static void ReleaseNode(std.jn* d)
 	{
-		dnr(*((void**) (d)), 1ul, 24ul);
+		Deallocate(*((void**) (d)), 1ul, 24ul);
 	}
 
 	internal static void ClearHashTable(std.hz* d)
 	{
-		efr(d);
+		Destroy(d);
 	}
 
 	internal static std.jp* GetHashAllocator(std.jp* d)
@@ -1039,12 +1039,12 @@ internal unsafe partial class Module1
 
 	internal static void ReleaseNode(std.jq* d)
 	{
-		dnr(*((void**) (d)), 1ul, 32ul);
+		Deallocate(*((void**) (d)), 1ul, 32ul);
 	}
 
 	internal static void ClearHashTable(std.ib* d)
 	{
-		egg(d);
+		Destroy(d);
 	}
 
 	internal static std.jr* InitHashTraits(std.jr* d, 
@@ -1063,12 +1063,12 @@ internal unsafe partial class Module1
 
 	internal static void ReleaseNode(std.jt* d)
 	{
-		dnr(*((void**) (d)), 1ul, 32ul);
+		Deallocate(*((void**) (d)), 1ul, 32ul);
 	}
 
 	internal static void ClearHashTable(std.ie* d)
 	{
-		egv(d);
+		Destroy(d);
 	}
 
 	internal static std.ju* InitHashTraits(std.ju* d, 
@@ -1087,12 +1087,12 @@ internal unsafe partial class Module1
 
 	internal static void ReleaseNode(std.jw* d)
 	{
-		dnr(*((void**) (d)), 1ul, 40ul);
+		Deallocate(*((void**) (d)), 1ul, 40ul);
 	}
 
 	internal static void ClearHashTable(std.ih* d)
 	{
-		ehk(d);
+		Destroy(d);
 	}
 
 	internal static std.jx* InitHashTraits(std.jx* d,
@@ -1111,12 +1111,12 @@ internal unsafe partial class Module1
 
 	internal static void ReleaseNode(std.jz* d)
 	{
-		dnr(*((void**) (d)), 1ul, 32ul);
+		Deallocate(*((void**) (d)), 1ul, 32ul);
 	}
 
 	internal static void ClearHashTable(std.ij* d)
 	{
-		eia(d);
+		Destroy(d);
 	}
 
 	internal static std.jo* InitHashTraits(std.jo* d, 
@@ -1167,7 +1167,7 @@ internal unsafe partial class Module1
 		ulong _Count)
 	{
 		// Two bytes per char. For example, 10 chars free 20 bytes.
-		dnr(_Ptr, _Count, 2ul);
+		Deallocate(_Ptr, _Count, 2ul);
 	}
 
 	internal static char* AddressOfChar(std.ik* d, 
@@ -1225,7 +1225,7 @@ internal unsafe partial class Module1
 		ulong _Count)
 	{
 		// One byte per element, so the byte count equals _Count.
-		dnr(_Ptr, _Count, 1ul);
+		Deallocate(_Ptr, _Count, 1ul);
 	}
 
 	internal static sbyte* AddressOfByte(std.im* d, 
@@ -1251,7 +1251,7 @@ internal unsafe partial class Module1
 
 	internal static std.dm* AppendWholeString(std.dm* d, std.dm* _Right)
 	{
-		return (dxn(d, _Right, 0ul, ulong.MaxValue));
+		return (Append(d, _Right, 0ul, ulong.MaxValue));
 	}
 
 	internal static sbyte* ToRawPointer(sbyte* _Val)
@@ -1290,7 +1290,7 @@ internal unsafe partial class Module1
 	internal static std.dd* AllocateNarrowStrings(std.hk* d,
 		ulong _Count)
 	{
-		return ((std.dd*)(dnq(_Count, 32ul, true)));
+		return ((std.dd*)(Allocate(_Count, 32ul, true)));
 	}
 
 	internal static std.hk* GetNarrowStringAllocatorConst(std.hj* d)
@@ -1302,7 +1302,7 @@ internal unsafe partial class Module1
 		std.dd* _Ptr,
 		ulong _Count)
 	{
-		dnr(_Ptr, _Count, 32ul);
+		Deallocate(_Ptr, _Count, 32ul);
 	}
 
 	internal static std.hp* GetDongleValueHolderConst(std.jb* d)
@@ -1320,14 +1320,14 @@ internal unsafe partial class Module1
 	internal static uc.Dongle.DongleProperties* AllocateDongleProperties(std.jd* d,
 		ulong _Count)
 	{
-		return ((uc.Dongle.DongleProperties*)(dnq(_Count, 48ul, true)));
+		return ((uc.Dongle.DongleProperties*)(Allocate(_Count, 48ul, true)));
 	}
 
 	internal static void DestroyDongleProperties(std.jd* d,
 		uc.Dongle.DongleProperties* _Ptr,
 		ulong _Count)
 	{
-		dnr(_Ptr, _Count, 48ul);
+		Deallocate(_Ptr, _Count, 48ul);
 	}
 
 	[SpecialName]
@@ -1360,7 +1360,7 @@ internal unsafe partial class Module1
 		std.hd* _Ptr,
 		ulong _Count)
 	{
-		dnr(_Ptr, _Count, 96ul);
+		Deallocate(_Ptr, _Count, 96ul);
 	}
 
 	[SpecialName]
@@ -1375,7 +1375,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void CreateListHead(std.hs* d)
 	{
-		*((void**)(d)) = eiy(d);
+		*((void**)(d)) = NewHeadNode(d);
 	}
 
 	/// <summary>
@@ -1399,7 +1399,7 @@ internal unsafe partial class Module1
 		ulong _Count)
 	{
 		// Eight bytes per pointer slot, the pointer size on a 64-bit process.
-		dnr(_Ptr, _Count, 8ul);
+		Deallocate(_Ptr, _Count, 8ul);
 	}
 
 	internal static std.kr** GetPointerSlot(std.ks* d)
@@ -1429,7 +1429,7 @@ internal unsafe partial class Module1
 
 	internal static void FreeTreeNode(std.ji* d, std.kv* _Pnode)
 	{
-		dnr(_Pnode, 1ul, 56ul);
+		Deallocate(_Pnode, 1ul, 56ul);
 	}
 
 	internal static float* GetFloatField(std.eo* d)
@@ -1441,7 +1441,7 @@ internal unsafe partial class Module1
 		std.kz* _Ptr,
 		ulong _Count)
 	{
-		dnr(_Ptr, _Count, 8ul);
+		Deallocate(_Ptr, _Count, 8ul);
 	}
 
 	internal static std.kz** GetPointerSlot(std.la* d)

@@ -45,18 +45,18 @@ namespace cereal
 
 internal unsafe partial class Module1
 {
-	internal static void dpk(cereal.dq* d)
+	internal static void Destroy(cereal.dq* d)
 	{
-		dsa((std.eq*)((sbyte*)(d) + 192));
-		dsb((std.er*)((sbyte*)(d) + 128));
-		dsc((std.es*)((sbyte*)(d) + 64));
-		dsd((std.et*)(d));
+		Destroy((std.eq*)((sbyte*)(d) + 192));
+		Destroy((std.er*)((sbyte*)(d) + 128));
+		Destroy((std.es*)((sbyte*)(d) + 64));
+		Destroy((std.et*)(d));
 	}
 
-	internal static void dpt(cereal.dw* d)
+	internal static void Destroy(cereal.dw* d)
 	{
-		dse((std.ev*)((sbyte*)(d) + 128));
-		dry((std.eo*)((sbyte*)(d) + 64));
-		drz((std.ep*)(d));
+		Destroy((std.ev*)((sbyte*)(d) + 128));
+		Destroy((std.eo*)((sbyte*)(d) + 64));
+		Destroy((std.ep*)(d));
 	}
 }

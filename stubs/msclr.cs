@@ -11,12 +11,12 @@ namespace msclr.interop.details
 
 internal unsafe partial class Module1
 {
-	internal static void* glw(ulong _Size)
+	internal static void* NewArray(ulong _Size)
 	{
 		return NativeMemory.Alloc((nuint)(_Size));
 	}
 
-	internal static void gmh(sbyte* _Ptr)
+	internal static void DeleteArray(sbyte* _Ptr)
 	{
 		NativeMemory.Free(_Ptr);
 	}

@@ -4,19 +4,19 @@
 
 internal unsafe partial class Module1
 {
-	internal static void dva(std.NativeRecordTen* d)
+	internal static void Tidy(std.NativeRecordTen* d)
 	{
 		VectorFree((sbyte**)(d), 48ul);
 	}
 
-	internal static void drm(std.NativeRecordTen* d, std.NativeRecordTen* _Right)
+	internal static void CopyConstruct(std.NativeRecordTen* d, std.NativeRecordTen* _Right)
 	{
 		var _Bytes = (ulong)(((sbyte**)(_Right))[1] - ((sbyte**)(_Right))[0]);
 		sbyte* _First = null;
 
 		if (_Bytes != 0ul)
 		{
-			_First = (sbyte*)(dnq(_Bytes / 48ul, 48ul, true));
+			_First = (sbyte*)(Allocate(_Bytes / 48ul, 48ul, true));
 			memmove(_First, ((sbyte**)(_Right))[0], _Bytes);
 		}
 
@@ -25,7 +25,7 @@ internal unsafe partial class Module1
 		((sbyte**)(d))[2] = _First + _Bytes;
 	}
 
-	internal static void hen(std.NativeRecordTen* d, std.NativeRecordTen* _Right)
+	internal static void MoveConstruct(std.NativeRecordTen* d, std.NativeRecordTen* _Right)
 	{
 		for (var _Idx = 0; _Idx < 3; ++_Idx)
 		{
@@ -34,7 +34,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void drn(std.NativeRecordTen* d, std.NativeRecordTen* _Right)
+	internal static void CopyAssign(std.NativeRecordTen* d, std.NativeRecordTen* _Right)
 	{
 		if (d == _Right)
 		{
@@ -50,12 +50,12 @@ internal unsafe partial class Module1
 		}
 		else
 		{
-			dva(d);
-			drm(d, _Right);
+			Tidy(d);
+			CopyConstruct(d, _Right);
 		}
 	}
 
-	internal static void duk(std.NativeRecordEight* d)
+	internal static void Tidy(std.NativeRecordEight* d)
 	{
 		for (var _Str = ((sbyte**)(d))[0]; _Str < ((sbyte**)(d))[1]; _Str += 32)
 		{
@@ -65,26 +65,26 @@ internal unsafe partial class Module1
 		VectorFree((sbyte**)(d), 32ul);
 	}
 
-	internal static void eag(std.NativeRecordFive* d)
+	internal static void Tidy(std.NativeRecordFive* d)
 	{
 		VectorFree((sbyte**)(d), 8ul);
 	}
 
-	internal static void eal(std.NativeRecordSix* d)
+	internal static void Tidy(std.NativeRecordSix* d)
 	{
 		VectorFree((sbyte**)(d), 8ul);
 	}
 
 	private static void VectorFree(sbyte** d, ulong _Sz)
 	{
-		dnr(d[0], (ulong)(d[2] - d[0]) / _Sz, _Sz);
+		Deallocate(d[0], (ulong)(d[2] - d[0]) / _Sz, _Sz);
 		d[0] = d[1] = d[2] = null;
 	}
 
 	// Tree nodes: left at 0, parent at 8, right at 16, color at 24, is-nil at 25, value from 32.
-	internal static std.hd* eiy(std.hs* d)
+	internal static std.hd* NewHeadNode(std.hs* d)
 	{
-		var _Node = (sbyte*)(dnq(1ul, 96ul, true));
+		var _Node = (sbyte*)(Allocate(1ul, 96ul, true));
 
 		((sbyte**)(_Node))[0] = ((sbyte**)(_Node))[1] = ((sbyte**)(_Node))[2] = _Node;
 		_Node[24] = 1;
@@ -93,7 +93,7 @@ internal unsafe partial class Module1
 		return (std.hd*)(_Node);
 	}
 
-	internal static void dyr(std.hc* d)
+	internal static void Increment(std.hc* d)
 	{
 		var _Node = *((sbyte**)(d));
 
@@ -118,27 +118,27 @@ internal unsafe partial class Module1
 		*((sbyte**)(d)) = _Node;
 	}
 
-	internal static void ebi(std.NativeRecordOne* d)
+	internal static void Destroy(std.NativeRecordOne* d)
 	{
 		TreeFree((sbyte**)(d));
 	}
 
-	internal static void ear(std.NativeRecordTwo* d)
+	internal static void Destroy(std.NativeRecordTwo* d)
 	{
 		TreeFree((sbyte**)(d));
 	}
 
-	internal static void eaw(std.NativeRecordThree* d)
+	internal static void Destroy(std.NativeRecordThree* d)
 	{
 		TreeFree((sbyte**)(d));
 	}
 
-	internal static void ebo(std.NativeRecordFour* d)
+	internal static void Destroy(std.NativeRecordFour* d)
 	{
 		TreeFree((sbyte**)(d));
 	}
 
-	internal static void ebc(std.NativeRecordSeven* d)
+	internal static void Destroy(std.NativeRecordSeven* d)
 	{
 		TreeFree((sbyte**)(d));
 	}
@@ -146,7 +146,7 @@ internal unsafe partial class Module1
 	private static void TreeFree(sbyte** d)
 	{
 		TreeFreeNodes(((sbyte**)(d[0]))[1]);
-		dnr(d[0], 1ul, 96ul);
+		Deallocate(d[0], 1ul, 96ul);
 		d[0] = d[1] = null;
 	}
 
@@ -157,43 +157,43 @@ internal unsafe partial class Module1
 			var _Left = ((sbyte**)(_Node))[0];
 
 			TreeFreeNodes(((sbyte**)(_Node))[2]);
-			dnr(_Node, 1ul, 96ul);
+			Deallocate(_Node, 1ul, 96ul);
 			_Node = _Left;
 		}
 	}
 
 	// List nodes: next at 0, prev at 8, in a ring through the head.
-	internal static void een(std.hv* d)
+	internal static void Destroy(std.hv* d)
 	{
 		ListFree((sbyte**)(d), 56ul);
 	}
 
-	internal static void efc(std.hx* d)
+	internal static void Destroy(std.hx* d)
 	{
 		ListFree((sbyte**)(d), 40ul);
 	}
 
-	internal static void efr(std.hz* d)
+	internal static void Destroy(std.hz* d)
 	{
 		ListFree((sbyte**)(d), 24ul);
 	}
 
-	internal static void egg(std.ib* d)
+	internal static void Destroy(std.ib* d)
 	{
 		ListFree((sbyte**)(d), 32ul);
 	}
 
-	internal static void egv(std.ie* d)
+	internal static void Destroy(std.ie* d)
 	{
 		ListFree((sbyte**)(d), 32ul);
 	}
 
-	internal static void ehk(std.ih* d)
+	internal static void Destroy(std.ih* d)
 	{
 		ListFree((sbyte**)(d), 40ul);
 	}
 
-	internal static void eia(std.ij* d)
+	internal static void Destroy(std.ij* d)
 	{
 		ListFree((sbyte**)(d), 32ul);
 	}
@@ -204,45 +204,45 @@ internal unsafe partial class Module1
 		{
 			var _Next = *((sbyte**)(_Node));
 
-			dnr(_Node, 1ul, _Sz);
+			Deallocate(_Node, 1ul, _Sz);
 			_Node = _Next;
 		}
 
-		dnr(d[0], 1ul, _Sz);
+		Deallocate(d[0], 1ul, _Sz);
 		d[0] = d[1] = null;
 	}
 
-	internal static void dsd(std.et* d)
+	internal static void Destroy(std.et* d)
 	{
 		HashFree((sbyte*)(d), 56ul);
 	}
 
-	internal static void dsc(std.es* d)
+	internal static void Destroy(std.es* d)
 	{
 		HashFree((sbyte*)(d), 40ul);
 	}
 
-	internal static void dsb(std.er* d)
+	internal static void Destroy(std.er* d)
 	{
 		HashFree((sbyte*)(d), 24ul);
 	}
 
-	internal static void dsa(std.eq* d)
+	internal static void Destroy(std.eq* d)
 	{
 		HashFree((sbyte*)(d), 32ul);
 	}
 
-	internal static void drz(std.ep* d)
+	internal static void Destroy(std.ep* d)
 	{
 		HashFree((sbyte*)(d), 32ul);
 	}
 
-	internal static void dry(std.eo* d)
+	internal static void Destroy(std.eo* d)
 	{
 		HashFree((sbyte*)(d), 40ul);
 	}
 
-	internal static void dse(std.ev* d)
+	internal static void Destroy(std.ev* d)
 	{
 		HashFree((sbyte*)(d), 32ul);
 	}

@@ -3,12 +3,12 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-	internal static void* dnq(ulong _Count, ulong _Sz, bool _Try_empty_size)
+	internal static void* Allocate(ulong _Count, ulong _Sz, bool _Try_empty_size)
 	{
 		return NativeMemory.Alloc((nuint)(_Count * _Sz));
 	}
 
-	internal static void dnr(void* _Ptr, ulong _Count, ulong _Sz)
+	internal static void Deallocate(void* _Ptr, ulong _Count, ulong _Sz)
 	{
 		NativeMemory.Free(_Ptr);
 	}
@@ -34,8 +34,8 @@ internal unsafe partial class Module1
 
 		if (_Count != null && --(*_Count) == 0L)
 		{
-			dnr(((void**)(d))[0], 1ul, 1ul);
-			dnr(_Count, 1ul, 8ul);
+			Deallocate(((void**)(d))[0], 1ul, 1ul);
+			Deallocate(_Count, 1ul, 8ul);
 		}
 	}
 }

@@ -6,44 +6,44 @@ using System;
 
 internal unsafe partial class Module1
 {
-	internal static std.dm* dxn(std.dm* d, ulong _Count, char _Ch)
+	internal static std.dm* Append(std.dm* d, ulong _Count, char _Ch)
 	{
 		StringFill((sbyte*)(d), _Count, _Ch, 2ul);
 
 		return d;
 	}
 
-	internal static std.dm* dxn(std.dm* d, std.dm* _Right, ulong _Roff, ulong _Count)
+	internal static std.dm* Append(std.dm* d, std.dm* _Right, ulong _Roff, ulong _Count)
 	{
 		return (std.dm*)(StringCopy((sbyte*)(d), *((ulong*)(d) + 2), (sbyte*)(_Right), _Roff, _Count, 2ul));
 	}
 
-	internal static void dxh(std.dm* d, bool _Built, ulong _Newsize)
+	internal static void Tidy(std.dm* d, bool _Built, ulong _Newsize)
 	{
 		StringTidy((sbyte*)(d), _Built, _Newsize, 2ul);
 	}
 
-	internal static void dxo(std.dm* d, std.dm* _Right)
+	internal static void Assign(std.dm* d, std.dm* _Right)
 	{
 		StringCopy((sbyte*)(d), 0ul, (sbyte*)(_Right), 0ul, ulong.MaxValue, 2ul);
 	}
 
-	internal static void dxi(std.dm* d, ulong _Newsize, char _Ch)
+	internal static void Resize(std.dm* d, ulong _Newsize, char _Ch)
 	{
 		StringResize((sbyte*)(d), _Newsize, _Ch, 2ul);
 	}
 
-	internal static void dsn(std.dd* d, ulong _Newsize, sbyte _Ch)
+	internal static void Resize(std.dd* d, ulong _Newsize, sbyte _Ch)
 	{
 		StringResize((sbyte*)(d), _Newsize, (char)(byte)(_Ch), 1ul);
 	}
 
-	internal static std.dd* dsq(std.dd* d, std.dd* _Right, ulong _Roff, ulong _Count)
+	internal static std.dd* Assign(std.dd* d, std.dd* _Right, ulong _Roff, ulong _Count)
 	{
 		return (std.dd*)(StringCopy((sbyte*)(d), 0ul, (sbyte*)(_Right), _Roff, _Count, 1ul));
 	}
 
-	internal static int dsm(std.dd* _Left, std.dd* _Right)
+	internal static int Compare(std.dd* _Left, std.dd* _Right)
 	{
 		var _Lspan = new ReadOnlySpan<byte>(StringData((sbyte*)(_Left), 1ul), (int)(*((ulong*)(_Left) + 2)));
 		var _Rspan = new ReadOnlySpan<byte>(StringData((sbyte*)(_Right), 1ul), (int)(*((ulong*)(_Right) + 2)));
@@ -67,13 +67,13 @@ internal unsafe partial class Module1
 			return _Old;
 		}
 
-		var _New = (sbyte*)(dnq(_Newsize + 1ul, _Sz, true));
+		var _New = (sbyte*)(Allocate(_Newsize + 1ul, _Sz, true));
 
 		memmove(_New, _Old, (*((ulong*)(d) + 2) + 1ul) * _Sz);
 
 		if (_Old != d)
 		{
-			dnr(_Old, _Cap + 1ul, _Sz);
+			Deallocate(_Old, _Cap + 1ul, _Sz);
 		}
 
 		*((sbyte**)(d)) = _New;
@@ -90,7 +90,7 @@ internal unsafe partial class Module1
 		if (_Built && _Ptr != d)
 		{
 			memmove(d, _Ptr, _Newsize * _Sz);
-			dnr(_Ptr, *((ulong*)(d) + 3) + 1ul, _Sz);
+			Deallocate(_Ptr, *((ulong*)(d) + 3) + 1ul, _Sz);
 		}
 
 		*((ulong*)(d) + 3) = 16ul / _Sz - 1ul;

@@ -104,12 +104,12 @@ public unsafe class ModuleTests
 	[Fact]
 	public void ExceptionPointers()
 	{
-		var count = (long*)(Module1.dnq(1ul, 8ul, true));
+		var count = (long*)(Module1.Allocate(1ul, 8ul, true));
 		var first = new std.exception_ptr();
 		var second = new std.exception_ptr();
 
 		*count = 1L;
-		((void**)(&first))[0] = Module1.dnq(1ul, 16ul, true);
+		((void**)(&first))[0] = Module1.Allocate(1ul, 16ul, true);
 		((long**)(&first))[1] = count;
 		Module1.AssignExceptionPtr(&second, &first);
 		Assert.Equal(2L, *count);
@@ -532,7 +532,7 @@ public unsafe class ModuleTests
 
 	private static std.hd* Node(std.hd* parent, std.hd* head, string key)
 	{
-		var node = (sbyte*)(Module1.dnq(1ul, 96ul, true));
+		var node = (sbyte*)(Module1.Allocate(1ul, 96ul, true));
 
 		((std.hd**)(node))[0] = ((std.hd**)(node))[2] = head;
 		((std.hd**)(node))[1] = parent;
@@ -550,7 +550,7 @@ public unsafe class ModuleTests
 
 		for (var pos = 0; pos < 3; ++pos)
 		{
-			nodes[pos] = (sbyte*)(Module1.dnq(1ul, 56ul, true));
+			nodes[pos] = (sbyte*)(Module1.Allocate(1ul, 56ul, true));
 		}
 
 		for (var pos = 0; pos < 3; ++pos)
@@ -575,7 +575,7 @@ public unsafe class ModuleTests
 	// A vector of two 8-byte slots with room for four.
 	private static void Slots(sbyte** d)
 	{
-		d[0] = (sbyte*)(Module1.dnq(4ul, 8ul, true));
+		d[0] = (sbyte*)(Module1.Allocate(4ul, 8ul, true));
 		d[1] = d[0] + 16;
 		d[2] = d[0] + 32;
 	}
