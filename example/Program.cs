@@ -19,7 +19,7 @@ internal static unsafe class Example
 		Console.WriteLine("worksheet \"Totals\": " + (Module1.FindWorksheetEntry(wsFeed, "Totals")?.Title.Text ?? "none"));
 
 		// 32 zero bytes are an empty string.
-		var text = new std.dm();
+		var text = new std.WideString();
 
 		foreach (var ch in "dongle list")
 		{
@@ -27,7 +27,7 @@ internal static unsafe class Example
 		}
 
 		// Past 7 characters the string lives in a block whose pointer is its first field.
-		var chars = Module1.GetStringBuffer((std.az*)(&text));
+		var chars = Module1.GetStringBuffer((std.WideStringIterator*)(&text));
 
 		Console.WriteLine("wide string: " + new string(chars, 0, (int)(((ulong*)(&text))[2])));
 		Module1.DeallocateChars(null, chars, ((ulong*)(&text))[3] + 1ul);
@@ -46,7 +46,7 @@ internal static unsafe class Example
 
 		for (var pos = 0ul; pos < 2ul; ++pos)
 		{
-			Console.WriteLine($"dongle {pos} of the copy: id {*(long*)(Module1.GetDongleAt((std.NativeRecordTen*)(&copy), pos))}");
+			Console.WriteLine($"dongle {pos} of the copy: id {*(long*)(Module1.GetDongleAt((std.DongleVector*)(&copy), pos))}");
 		}
 
 		Module1.ClearDonglePropsList(&copy);

@@ -175,7 +175,7 @@ internal unsafe partial class Module1
 
 	internal static void DisposeBinaryOutputArchive(cereal.BinaryOutputArchive* d)
 	{
-		Destroy((cereal.dq*)(d));
+		Destroy((cereal.OutputArchive*)(d));
 	}
 
 	internal static void DisposeNativeRecord(std.dr* d)
@@ -200,7 +200,7 @@ internal unsafe partial class Module1
 
 	internal static void DisposeBinaryInputArchive(cereal.BinaryInputArchive* d)
 	{
-		Destroy((cereal.dw*)(d));
+		Destroy((cereal.InputArchive*)(d));
 	}
 
 	internal static void DisposeNativeRecord(std.dx* d)
@@ -254,19 +254,19 @@ internal unsafe partial class Module1
 
 	internal static void ClearDonglePropsList(uc.Dongle.DonglePropsList* d)
 	{
-		Tidy((std.NativeRecordTen*)(d));
+		Tidy((std.DongleVector*)(d));
 	}
 
 	internal static uc.Dongle.DonglePropsList* AssignDonglePropsList(uc.Dongle.DonglePropsList* d, uc.Dongle.DonglePropsList* _Right)
 	{
-		CopyConstruct((std.NativeRecordTen*)(d), (std.NativeRecordTen*)(_Right));
+		CopyConstruct((std.DongleVector*)(d), (std.DongleVector*)(_Right));
 
 		return d;
 	}
 
 	internal static uc.Dongle.DonglePropsList* ReplaceDonglePropsList(uc.Dongle.DonglePropsList* d, uc.Dongle.DonglePropsList* _Right)
 	{
-		MoveConstruct((std.NativeRecordTen*)(d), (std.NativeRecordTen*)(_Right));
+		MoveConstruct((std.DongleVector*)(d), (std.DongleVector*)(_Right));
 
 		return d;
 	}
@@ -309,29 +309,29 @@ internal unsafe partial class Module1
 	[SpecialName]
 	internal static uc.Dongle.DonglePropsList* CopyAssignDonglePropsList(uc.Dongle.DonglePropsList* d, uc.Dongle.DonglePropsList* _Right)
 	{
-		CopyAssign((std.NativeRecordTen*)(d), (std.NativeRecordTen*)(_Right));
+		CopyAssign((std.DongleVector*)(d), (std.DongleVector*)(_Right));
 
 		return d;
 	}
 
-	internal static int GetStateZero(std.ej* d)
+	internal static int GetStateZero(std.codecvt* d)
 	{
 		return 0;
 	}
 
-	internal static int GetStateSix(std.ej* d)
+	internal static int GetStateSix(std.codecvt* d)
 	{
 		return 6;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool IsStateAlwaysFalse(std.ej* d)
+	internal static bool IsStateAlwaysFalse(std.codecvt* d)
 	{
 		return false;
 	}
 
 	internal static int ConvertMultibyteState(
-		std.ej* d, 
+		std.codecvt* d, 
 		_Mbstatet* _State, 
 		sbyte* _First2, 
 		sbyte* _Last2, 
@@ -346,28 +346,28 @@ internal unsafe partial class Module1
 			: 2);
 	}
 
-	internal static std.dd* GetNarrowStringAt(
-		std.NativeRecordEight* d, 
+	internal static std.NarrowString* GetNarrowStringAt(
+		std.NarrowStringVector* d, 
 		ulong _Pos)
 	{
 		// Elements are 32 bytes apart, starting from the pointer in the first field of d. For
 		// example, _Pos 3 is at offset 96. _Pos is not checked against the size.
-		return ((std.dd*)((*((sbyte**)(d))) + _Pos * 32ul));
+		return ((std.NarrowString*)((*((sbyte**)(d))) + _Pos * 32ul));
 	}
 
-	internal static void ClearVectorStorage(std.NativeRecordEight* d)
+	internal static void ClearVectorStorage(std.NarrowStringVector* d)
 	{
 		Tidy(d);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool NotEqualDongleIterators(std.at* d, std.at* _Right)
+	internal static bool NotEqualDongleIterators(std.DongleIterator* d, std.DongleIterator* _Right)
 	{
 		return (*((long*)(d)) != *((long*)(_Right)));
 	}
 
 	internal static uc.Dongle.DongleProperties* GetDongleAt(
-		std.NativeRecordTen* d, 
+		std.DongleVector* d, 
 		ulong _Pos)
 	{
 		// Elements are 48 bytes apart, so _Pos 2 is at offset 96. The stride must stay equal to
@@ -375,7 +375,7 @@ internal unsafe partial class Module1
 		return ((uc.Dongle.DongleProperties*)((*((sbyte**)(d))) + _Pos * 48ul));
 	}
 
-	internal static void ClearDongleList(std.NativeRecordTen* d)
+	internal static void ClearDongleList(std.DongleVector* d)
 	{
 		Tidy(d);
 	}
@@ -387,11 +387,11 @@ internal unsafe partial class Module1
 		return d;
 	}
 
-	internal static std.en* GetListIteratorValue(std.em* d)
+	internal static std.StringPair* GetListIteratorValue(std.em* d)
 	{
 		// The node value starts 32 bytes into the node, after the link fields at offsets 0, 8 and
 		// 16.
-		return ((std.en*)((*((sbyte**)(d))) + 32));
+		return ((std.StringPair*)((*((sbyte**)(d))) + 32));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -407,14 +407,14 @@ internal unsafe partial class Module1
 		return s;
 	}
 
-	internal static std.dm* AppendToString(
-		std.dm* d, 
+	internal static std.WideString* AppendToString(
+		std.WideString* d, 
 		[MarshalAs(UnmanagedType.U2)] char _Ch)
 	{
 		return Append(d, 1ul, _Ch);
 	}
 
-	internal static std.dm* AssignWideString(std.dm* d, std.dm* _Right)
+	internal static std.WideString* AssignWideString(std.WideString* d, std.WideString* _Right)
 	{
 		// Self-assignment guard. Resetting d first would also reset _Right when both point to the
 		// same string, which would leave nothing to copy.
@@ -427,19 +427,19 @@ internal unsafe partial class Module1
 		return d;
 	}
 
-	internal static void ResizeNarrowString(std.dd* d, ulong _Newsize)
+	internal static void ResizeNarrowString(std.NarrowString* d, ulong _Newsize)
 	{
 		// A grown string is filled with 0.
 		Resize(d, _Newsize, (sbyte)0);
 	}
 
-	internal static std.dd* AssignNarrowString(std.dd* d, std.dd* _Right)
+	internal static std.NarrowString* AssignNarrowString(std.NarrowString* d, std.NarrowString* _Right)
 	{
 		// Offset 0 with a count of ulong.MaxValue takes the whole of _Right, whatever its length.
 		return (Assign(d, _Right, 0ul, ulong.MaxValue));
 	}
 
-	internal static sbyte* ReleaseHandle(msclr.interop.details.ft* d)
+	internal static sbyte* ReleaseHandle(msclr.interop.details.char_buffer* d)
 	{
 		// Ownership passes to the caller. The slot is nulled, so a later FreeHandle on d passes
 		// null rather than the returned pointer.
@@ -450,12 +450,12 @@ internal unsafe partial class Module1
 		return (_Result);
 	}
 
-	internal static sbyte* GetHandleValue(msclr.interop.details.ft* d)
+	internal static sbyte* GetHandleValue(msclr.interop.details.char_buffer* d)
 	{
 		return (*(sbyte**)(d));
 	}
 
-	internal static void FreeHandle(msclr.interop.details.ft* d)
+	internal static void FreeHandle(msclr.interop.details.char_buffer* d)
 	{
 		DeleteArray(*((sbyte**)(d)));
 	}
@@ -463,7 +463,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The new block's pointer replaces whatever the slot held without releasing it first.
 	/// </summary>
-	internal static msclr.interop.details.ft* AllocateHandle(msclr.interop.details.ft* d, ulong _size)
+	internal static msclr.interop.details.char_buffer* AllocateHandle(msclr.interop.details.char_buffer* d, ulong _size)
 	{
 		*((sbyte**)(d)) = (sbyte*)NewArray(_size);
 
@@ -486,27 +486,27 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static void ReleaseStringLayout(std.gz* d)
+	internal static void ReleaseStringLayout(std.WideStringLayout* d)
 	{
 	}
 
-	internal static void ReleaseNarrowLayout(std.ha* d)
+	internal static void ReleaseNarrowLayout(std.NarrowStringLayout* d)
 	{
 	}
 
-	internal static std.hd* GetIteratorNode(std.hc* d)
+	internal static std.StringMapNode* GetIteratorNode(std.hc* d)
 	{
-		return (*((std.hd**)(d)));
+		return (*((std.StringMapNode**)(d)));
 	}
 
-	internal static std.dd** GetNarrowStringSlot(std.hj* d)
+	internal static std.NarrowString** GetNarrowStringSlot(std.hj* d)
 	{
-		return (std.dd**)(d);
+		return (std.NarrowString**)(d);
 	}
 
-	internal static std.dd** GetNarrowStringSlotConst(std.hj* d)
+	internal static std.NarrowString** GetNarrowStringSlotConst(std.hj* d)
 	{
-		return (std.dd**)(d);
+		return (std.NarrowString**)(d);
 	}
 
 	internal static std.hk* GetNarrowStringAllocator(std.hj* d)
@@ -514,26 +514,26 @@ internal unsafe partial class Module1
 		return (std.hk*)(d);
 	}
 
-	internal static void VerifyNarrowStringRange(std.NativeRecordEight* d, 
-		std.dd* _First, 
-		std.dd* _Last)
+	internal static void VerifyNarrowStringRange(std.NarrowStringVector* d, 
+		std.NarrowString* _First, 
+		std.NarrowString* _Last)
 	{
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool EqualDongleIterators(std.at* d, std.at* _Right)
+	internal static bool EqualDongleIterators(std.DongleIterator* d, std.DongleIterator* _Right)
 	{
 		return (*((long*)(d)) == *((long*)(_Right)));
 	}
 
-	internal static std.at* AdvanceDongleIterator(std.at* d)
+	internal static std.DongleIterator* AdvanceDongleIterator(std.DongleIterator* d)
 	{
 		(*(sbyte**)(d)) += 48;
 
 		return d;
 	}
 
-	internal static uc.Dongle.DongleProperties* GetDongleIteratorValue(std.at* d)
+	internal static uc.Dongle.DongleProperties* GetDongleIteratorValue(std.DongleIterator* d)
 	{
 		return (*((uc.Dongle.DongleProperties**)(d)));
 	}
@@ -572,22 +572,22 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static void VerifyDongleRange(std.NativeRecordTen* d, 
+	internal static void VerifyDongleRange(std.DongleVector* d, 
 		uc.Dongle.DongleProperties* _First, 
 		uc.Dongle.DongleProperties* _Last)
 	{
 	}
 
-	internal static std.at* GetDongleBegin(std.NativeRecordTen* d, std.at* s)
+	internal static std.DongleIterator* GetDongleBegin(std.DongleVector* d, std.DongleIterator* s)
 	{
 		*((long*)(s)) = *((long*)(d));
 
 		return s;
 	}
 
-	internal static std.em* InitListIterator(std.em* d, std.hd* _Pnode, std.hq* _Plist)
+	internal static std.em* InitListIterator(std.em* d, std.StringMapNode* _Pnode, std.hq* _Plist)
 	{
-		*((std.hd**)(d)) = _Pnode;
+		*((std.StringMapNode**)(d)) = _Pnode;
 
 		return d;
 	}
@@ -605,9 +605,9 @@ internal unsafe partial class Module1
 		return d;
 	}
 
-	internal static std.en* GetListIteratorValue(std.ba* d)
+	internal static std.StringPair* GetListIteratorValue(std.ba* d)
 	{
-		return ((std.en*)((*((sbyte**)(d))) + 32));
+		return ((std.StringPair*)((*((sbyte**)(d))) + 32));
 	}
 
 	internal static std.hr* SelectListAllocator(std.hr* d, std.hr* s, std._Nil _Tag)
@@ -615,42 +615,42 @@ internal unsafe partial class Module1
 		return s;
 	}
 
-	internal static std.hd** GetListHeadSlot(std.hs* d)
+	internal static std.StringMapNode** GetListHeadSlot(std.StringMap* d)
 	{
-		return (std.hd**)(d);
+		return (std.StringMapNode**)(d);
 	}
 
-	internal static std.hq* GetListProxy(std.hs* d)
+	internal static std.hq* GetListProxy(std.StringMap* d)
 	{
 		return (std.hq*)(d);
 	}
 
-	internal static std.hr* GetListNodeAllocator(std.hs* d)
+	internal static std.hr* GetListNodeAllocator(std.StringMap* d)
 	{
 		return (std.hr*)(d);
 	}
 
-	internal static std.ht* GetListComparer(std.hs* d)
+	internal static std.StringLess* GetListComparer(std.StringMap* d)
 	{
-		return (std.ht*)(d);
+		return (std.StringLess*)(d);
 	}
 
-	internal static void FreeListHead(std.hs* d)
+	internal static void FreeListHead(std.StringMap* d)
 	{
 		// List nodes are freed as one 96-byte block. FreeListNode and DeallocateListNodes use the
 		// same size, and all three must agree.
 		Deallocate(*((void**) (d)), 1ul, 96ul);
 	}
 
-	internal static std.hd** GetListHeadNode(std.bb* d)
+	internal static std.StringMapNode** GetListHeadNode(std.bb* d)
 	{
-		return (*((std.hd***)(d)));
+		return (*((std.StringMapNode***)(d)));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool IsLessNarrowString(std.ht* d, 
-		std.dd* _Left, 
-		std.dd* _Right)
+	internal static bool IsLessNarrowString(std.StringLess* d, 
+		std.NarrowString* _Left, 
+		std.NarrowString* _Right)
 	{
 		return (Compare(_Left, _Right) < 0);
 	}
@@ -690,11 +690,11 @@ internal unsafe partial class Module1
 		Destroy(d);
 	}
 
-	internal static void ReleaseWideBuffer(std.gz._Bxty* d)
+	internal static void ReleaseWideBuffer(std.WideStringLayout._Bxty* d)
 	{
 	}
 
-	internal static char* GetStringBuffer(std.az* d)
+	internal static char* GetStringBuffer(std.WideStringIterator* d)
 	{
 		return (*((char**)(d)));
 	}
@@ -721,11 +721,11 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static void ReleaseNarrowBuffer(std.ha._Bxty* d)
+	internal static void ReleaseNarrowBuffer(std.NarrowStringLayout._Bxty* d)
 	{
 	}
 
-	internal static sbyte* GetByteBuffer(std.bp* d)
+	internal static sbyte* GetByteBuffer(std.NarrowStringIterator* d)
 	{
 		return (*((sbyte**)(d)));
 	}
@@ -747,18 +747,18 @@ internal unsafe partial class Module1
 		return (std.im*)(d);
 	}
 
-	internal static void ResizeWideString(std.dm* d, ulong _Newsize)
+	internal static void ResizeWideString(std.WideString* d, ulong _Newsize)
 	{
 		// A grown string is filled with '\0'.
 		Resize(d, _Newsize, '\0');
 	}
 
-	internal static std.dm* AppendToString(std.dm* d, std.dm* _Right)
+	internal static std.WideString* AppendToString(std.WideString* d, std.WideString* _Right)
 	{
 		return (Append(d, _Right, 0ul, ulong.MaxValue));
 	}
 
-	internal static std.dd* AssignNarrowStringCopy(std.dd* d, std.dd* _Right)
+	internal static std.NarrowString* AssignNarrowStringCopy(std.NarrowString* d, std.NarrowString* _Right)
 	{
 		return (Assign(d, _Right, 0ul, ulong.MaxValue));
 	}
@@ -804,7 +804,7 @@ internal unsafe partial class Module1
 	}
 
 	internal static void DeallocateNarrowStrings(std.hk* d, 
-		std.dd* _Ptr, 
+		std.NarrowString* _Ptr, 
 		ulong _Count)
 	{
 		Deallocate(_Ptr, _Count, 32ul);
@@ -829,7 +829,7 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static ulong GetVectorMaxSize(std.NativeRecordEight* d)
+	internal static ulong GetVectorMaxSize(std.NarrowStringVector* d)
 	{
 		// Largest element count for 32-byte elements: floor((2^64 − 1) / 32) = 576460752303423487,
 		// so count times 32 still fits in 64 bits.
@@ -851,12 +851,12 @@ internal unsafe partial class Module1
 		return (std.hm*)(d);
 	}
 
-	internal static void VerifyDongleIterator(std.at* d, 
-		std.at* _Right)
+	internal static void VerifyDongleIterator(std.DongleIterator* d, 
+		std.DongleIterator* _Right)
 	{
 	}
 
-	internal static std.at* InitDongleIterator(std.at* d, 
+	internal static std.DongleIterator* InitDongleIterator(std.DongleIterator* d, 
 		uc.Dongle.DongleProperties* _Parg, 
 		std._Container_base0* _Pvector)
 	{
@@ -898,7 +898,7 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static ulong GetDongleMaxSize(std.NativeRecordTen* d)
+	internal static ulong GetDongleMaxSize(std.DongleVector* d)
 	{
 		// Largest element count for 48-byte elements: floor((2^64 − 1) / 48) = 384307168202282325.
 		// For example, 384307168202282325 × 48 = 18446744073709551600, which does not wrap.
@@ -915,9 +915,9 @@ internal unsafe partial class Module1
 		return (std.jf*)(d);
 	}
 
-	internal static std.ht* GetListComparer(std.je* d)
+	internal static std.StringLess* GetListComparer(std.je* d)
 	{
-		return (std.ht*)(d);
+		return (std.StringLess*)(d);
 	}
 
 	internal static std.hq* GetListProxy(std.jf* d)
@@ -930,9 +930,9 @@ internal unsafe partial class Module1
 		return (std.hr*)(d);
 	}
 
-	internal static std.ba* InitListIterator(std.ba* d, std.hd* _Pnode, std.hq* _Plist)
+	internal static std.ba* InitListIterator(std.ba* d, std.StringMapNode* _Pnode, std.hq* _Plist)
 	{
-		*((std.hd**)(d)) = _Pnode;
+		*((std.StringMapNode**)(d)) = _Pnode;
 
 		return d;
 	}
@@ -942,41 +942,41 @@ internal unsafe partial class Module1
 		return d;
 	}
 
-	internal static std.hd** GetListHeadSlotConst(std.hs* d)
+	internal static std.StringMapNode** GetListHeadSlotConst(std.StringMap* d)
 	{
-		return (std.hd**)(d);
+		return (std.StringMapNode**)(d);
 	}
 
-	internal static std.hq* GetListProxyConst(std.hs* d)
+	internal static std.hq* GetListProxyConst(std.StringMap* d)
 	{
 		return (std.hq*)(d);
 	}
 
-	internal static std.hr* GetListNodeAllocatorConst(std.hs* d)
+	internal static std.hr* GetListNodeAllocatorConst(std.StringMap* d)
 	{
 		return (std.hr*)(d);
 	}
 
-	internal static std.ht* GetListComparerConst(std.hs* d)
+	internal static std.StringLess* GetListComparerConst(std.StringMap* d)
 	{
-		return (std.ht*)(d);
+		return (std.StringLess*)(d);
 	}
 
-	internal static void FreeListNode(std.hs* d, 
-		std.hd* _Pnode)
+	internal static void FreeListNode(std.StringMap* d, 
+		std.StringMapNode* _Pnode)
 	{
 		Deallocate(_Pnode, 1ul, 96ul);
 	}
 
-	internal static std.hd** GetNodeLink(std.hd* _Pnode)
+	internal static std.StringMapNode** GetNodeLink(std.StringMapNode* _Pnode)
 	{
-		return ((std.hd**)(_Pnode));
+		return ((std.StringMapNode**)(_Pnode));
 	}
 
-	internal static std.dd* GetListValue(std.bb* d, 
-		std.en* _Val)
+	internal static std.NarrowString* GetListValue(std.bb* d, 
+		std.StringPair* _Val)
 	{
-		return ((std.dd*)(_Val));
+		return ((std.NarrowString*)(_Val));
 	}
 
 	internal static void ReleaseNode(std.ji* d)
@@ -1143,12 +1143,12 @@ internal unsafe partial class Module1
 		return (std.ik*)(d);
 	}
 
-	internal static char* GetConstStringBuffer(std.bm* d)
+	internal static char* GetConstStringBuffer(std.WideStringConstIterator* d)
 	{
 		return (*((char**)(d)));
 	}
 
-	internal static std.az* InitStringIterator(std.az* d,
+	internal static std.WideStringIterator* InitStringIterator(std.WideStringIterator* d,
 		char* _Parg, 
 		std._Container_base0* _Pstring)
 	{
@@ -1176,19 +1176,19 @@ internal unsafe partial class Module1
 		return _Val;
 	}
 
-	internal static std.gz._Bxty* GetWideBuffer(std.gr* d)
+	internal static std.WideStringLayout._Bxty* GetWideBuffer(std.gr* d)
 	{
-		return (std.gz._Bxty*)(d);
+		return (std.WideStringLayout._Bxty*)(d);
 	}
 
-	internal static std.gz* GetStringLayout(std.gr* d)
+	internal static std.WideStringLayout* GetStringLayout(std.gr* d)
 	{
-		return (std.gz*)(d);
+		return (std.WideStringLayout*)(d);
 	}
 
-	internal static std.gz* GetStringLayoutConst(std.gr* d)
+	internal static std.WideStringLayout* GetStringLayoutConst(std.gr* d)
 	{
-		return (std.gz*)(d);
+		return (std.WideStringLayout*)(d);
 	}
 
 	internal static std.im* GetByteAllocator(std.gw* d)
@@ -1201,12 +1201,12 @@ internal unsafe partial class Module1
 		return (std.im*)(d);
 	}
 
-	internal static sbyte* GetNarrowStringBuffer(std.bn* d)
+	internal static sbyte* GetNarrowStringBuffer(std.NarrowStringConstIterator* d)
 	{
 		return (*((sbyte**)(d)));
 	}
 
-	internal static std.bp* InitByteIterator(std.bp* d, 
+	internal static std.NarrowStringIterator* InitByteIterator(std.NarrowStringIterator* d, 
 		sbyte* _Parg,
 		std._Container_base0* _Pstring)
 	{
@@ -1234,22 +1234,22 @@ internal unsafe partial class Module1
 		return _Val;
 	}
 
-	internal static std.ha._Bxty* GetNarrowBuffer(std.gs* d)
+	internal static std.NarrowStringLayout._Bxty* GetNarrowBuffer(std.gs* d)
 	{
-		return (std.ha._Bxty*)(d);
+		return (std.NarrowStringLayout._Bxty*)(d);
 	}
 
-	internal static std.ha* GetNarrowLayout(std.gs* d)
+	internal static std.NarrowStringLayout* GetNarrowLayout(std.gs* d)
 	{
-		return (std.ha*)(d);
+		return (std.NarrowStringLayout*)(d);
 	}
 
-	internal static std.ha* GetNarrowLayoutConst(std.gs* d)
+	internal static std.NarrowStringLayout* GetNarrowLayoutConst(std.gs* d)
 	{
-		return (std.ha*)(d);
+		return (std.NarrowStringLayout*)(d);
 	}
 
-	internal static std.dm* AppendWholeString(std.dm* d, std.dm* _Right)
+	internal static std.WideString* AppendWholeString(std.WideString* d, std.WideString* _Right)
 	{
 		return (Append(d, _Right, 0ul, ulong.MaxValue));
 	}
@@ -1264,9 +1264,9 @@ internal unsafe partial class Module1
 		return _Val;
 	}
 
-	internal static std.hc* InitListIterator(std.hc* d, std.hd* _Pnode, std.hq* _Plist)
+	internal static std.hc* InitListIterator(std.hc* d, std.StringMapNode* _Pnode, std.hq* _Plist)
 	{
-		*((std.hd**)(d)) = _Pnode;
+		*((std.StringMapNode**)(d)) = _Pnode;
 
 		return d;
 	}
@@ -1287,10 +1287,10 @@ internal unsafe partial class Module1
 		return 576460752303423487ul;
 	}
 
-	internal static std.dd* AllocateNarrowStrings(std.hk* d,
+	internal static std.NarrowString* AllocateNarrowStrings(std.hk* d,
 		ulong _Count)
 	{
-		return ((std.dd*)(Allocate(_Count, 32ul, true)));
+		return ((std.NarrowString*)(Allocate(_Count, 32ul, true)));
 	}
 
 	internal static std.hk* GetNarrowStringAllocatorConst(std.hj* d)
@@ -1299,7 +1299,7 @@ internal unsafe partial class Module1
 	}
 
 	internal static void DeallocateNarrowStrings(std.ko* d,
-		std.dd* _Ptr,
+		std.NarrowString* _Ptr,
 		ulong _Count)
 	{
 		Deallocate(_Ptr, _Count, 32ul);
@@ -1336,9 +1336,9 @@ internal unsafe partial class Module1
 		return d;
 	}
 
-	internal static std.ht* GetListComparerConst(std.je* d)
+	internal static std.StringLess* GetListComparerConst(std.je* d)
 	{
-		return (std.ht*)(d);
+		return (std.StringLess*)(d);
 	}
 
 	internal static std.hq* GetListProxyConst(std.jf* d)
@@ -1351,13 +1351,13 @@ internal unsafe partial class Module1
 		return (std.hr*)(d);
 	}
 
-	internal static std.hd** GetNodeLinkConst(std.hd* _Pnode)
+	internal static std.StringMapNode** GetNodeLinkConst(std.StringMapNode* _Pnode)
 	{
-		return ((std.hd**)(_Pnode));
+		return ((std.StringMapNode**)(_Pnode));
 	}
 
 	internal static void DeallocateListNodes(std.hr* d,
-		std.hd* _Ptr,
+		std.StringMapNode* _Ptr,
 		ulong _Count)
 	{
 		Deallocate(_Ptr, _Count, 96ul);
@@ -1373,7 +1373,7 @@ internal unsafe partial class Module1
 	/// The head node is stored in the first pointer slot of d. FreeListHead later releases that
 	/// slot as a 96-byte block.
 	/// </summary>
-	internal static void CreateListHead(std.hs* d)
+	internal static void CreateListHead(std.StringMap* d)
 	{
 		*((void**)(d)) = NewHeadNode(d);
 	}
@@ -1381,17 +1381,17 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Reads the pointer at offset 8 of the node the iterator points to.
 	/// </summary>
-	internal static std.hd** GetNodeSecondField(std.bb* d)
+	internal static std.StringMapNode** GetNodeSecondField(std.bb* d)
 	{
-		return (std.hd**)((*((sbyte**)(d))) + 8);
+		return (std.StringMapNode**)((*((sbyte**)(d))) + 8);
 	}
 
 	/// <summary>
 	/// Reads the pointer at offset 16 of the same node. It lies before the value at offset 32.
 	/// </summary>
-	internal static std.hd** GetNodeThirdField(std.bb* d)
+	internal static std.StringMapNode** GetNodeThirdField(std.bb* d)
 	{
-		return (std.hd**)((*((sbyte**)(d))) + 16);
+		return (std.StringMapNode**)((*((sbyte**)(d))) + 16);
 	}
 
 	internal static void DeallocatePointers(std.kp* d,

@@ -5,12 +5,12 @@ using System.Runtime.InteropServices;
 namespace cereal
 {
 	[StructLayout(LayoutKind.Sequential, Size = 256)]
-	internal struct dq
+	internal struct OutputArchive
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 192)]
-	internal struct dw
+	internal struct InputArchive
 	{
 	}
 
@@ -45,7 +45,7 @@ namespace cereal
 
 internal unsafe partial class Module1
 {
-	internal static void Destroy(cereal.dq* d)
+	internal static void Destroy(cereal.OutputArchive* d)
 	{
 		Destroy((std.eq*)((sbyte*)(d) + 192));
 		Destroy((std.er*)((sbyte*)(d) + 128));
@@ -53,7 +53,7 @@ internal unsafe partial class Module1
 		Destroy((std.et*)(d));
 	}
 
-	internal static void Destroy(cereal.dw* d)
+	internal static void Destroy(cereal.InputArchive* d)
 	{
 		Destroy((std.ev*)((sbyte*)(d) + 128));
 		Destroy((std.eo*)((sbyte*)(d) + 64));

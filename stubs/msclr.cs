@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace msclr.interop.details
 {
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct ft
+	internal struct char_buffer
 	{
 	}
 }

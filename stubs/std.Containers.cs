@@ -4,12 +4,12 @@
 
 internal unsafe partial class Module1
 {
-	internal static void Tidy(std.NativeRecordTen* d)
+	internal static void Tidy(std.DongleVector* d)
 	{
 		VectorFree((sbyte**)(d), 48ul);
 	}
 
-	internal static void CopyConstruct(std.NativeRecordTen* d, std.NativeRecordTen* _Right)
+	internal static void CopyConstruct(std.DongleVector* d, std.DongleVector* _Right)
 	{
 		var _Bytes = (ulong)(((sbyte**)(_Right))[1] - ((sbyte**)(_Right))[0]);
 		sbyte* _First = null;
@@ -25,7 +25,7 @@ internal unsafe partial class Module1
 		((sbyte**)(d))[2] = _First + _Bytes;
 	}
 
-	internal static void MoveConstruct(std.NativeRecordTen* d, std.NativeRecordTen* _Right)
+	internal static void MoveConstruct(std.DongleVector* d, std.DongleVector* _Right)
 	{
 		for (var _Idx = 0; _Idx < 3; ++_Idx)
 		{
@@ -34,7 +34,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void CopyAssign(std.NativeRecordTen* d, std.NativeRecordTen* _Right)
+	internal static void CopyAssign(std.DongleVector* d, std.DongleVector* _Right)
 	{
 		if (d == _Right)
 		{
@@ -55,7 +55,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void Tidy(std.NativeRecordEight* d)
+	internal static void Tidy(std.NarrowStringVector* d)
 	{
 		for (var _Str = ((sbyte**)(d))[0]; _Str < ((sbyte**)(d))[1]; _Str += 32)
 		{
@@ -82,7 +82,7 @@ internal unsafe partial class Module1
 	}
 
 	// Tree nodes: left at 0, parent at 8, right at 16, color at 24, is-nil at 25, value from 32.
-	internal static std.hd* NewHeadNode(std.hs* d)
+	internal static std.StringMapNode* NewHeadNode(std.StringMap* d)
 	{
 		var _Node = (sbyte*)(Allocate(1ul, 96ul, true));
 
@@ -90,7 +90,7 @@ internal unsafe partial class Module1
 		_Node[24] = 1;
 		_Node[25] = 1;
 
-		return (std.hd*)(_Node);
+		return (std.StringMapNode*)(_Node);
 	}
 
 	internal static void Increment(std.hc* d)

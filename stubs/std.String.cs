@@ -1,49 +1,50 @@
-// Stand-in for the C++ standard library's string functions that Module1 calls, for std.dd
-// (1-byte characters) and std.dm (2-byte characters). A string is 32 bytes: the characters
-// inline at 0 while the capacity at 24 is under 16 bytes' worth, else a pointer to a block of
-// capacity + 1 characters; the size is at 16 and a 0 follows the last character.
+// Stand-in for the C++ standard library's string functions that Module1 calls, for
+// std.NarrowString (1-byte characters) and std.WideString (2-byte characters). A string is 32
+// bytes: the characters inline at 0 while the capacity at 24 is under 16 bytes' worth, else a
+// pointer to a block of capacity + 1 characters; the size is at 16 and a 0 follows the last
+// character.
 using System;
 
 internal unsafe partial class Module1
 {
-	internal static std.dm* Append(std.dm* d, ulong _Count, char _Ch)
+	internal static std.WideString* Append(std.WideString* d, ulong _Count, char _Ch)
 	{
 		StringFill((sbyte*)(d), _Count, _Ch, 2ul);
 
 		return d;
 	}
 
-	internal static std.dm* Append(std.dm* d, std.dm* _Right, ulong _Roff, ulong _Count)
+	internal static std.WideString* Append(std.WideString* d, std.WideString* _Right, ulong _Roff, ulong _Count)
 	{
-		return (std.dm*)(StringCopy((sbyte*)(d), *((ulong*)(d) + 2), (sbyte*)(_Right), _Roff, _Count, 2ul));
+		return (std.WideString*)(StringCopy((sbyte*)(d), *((ulong*)(d) + 2), (sbyte*)(_Right), _Roff, _Count, 2ul));
 	}
 
-	internal static void Tidy(std.dm* d, bool _Built, ulong _Newsize)
+	internal static void Tidy(std.WideString* d, bool _Built, ulong _Newsize)
 	{
 		StringTidy((sbyte*)(d), _Built, _Newsize, 2ul);
 	}
 
-	internal static void Assign(std.dm* d, std.dm* _Right)
+	internal static void Assign(std.WideString* d, std.WideString* _Right)
 	{
 		StringCopy((sbyte*)(d), 0ul, (sbyte*)(_Right), 0ul, ulong.MaxValue, 2ul);
 	}
 
-	internal static void Resize(std.dm* d, ulong _Newsize, char _Ch)
+	internal static void Resize(std.WideString* d, ulong _Newsize, char _Ch)
 	{
 		StringResize((sbyte*)(d), _Newsize, _Ch, 2ul);
 	}
 
-	internal static void Resize(std.dd* d, ulong _Newsize, sbyte _Ch)
+	internal static void Resize(std.NarrowString* d, ulong _Newsize, sbyte _Ch)
 	{
 		StringResize((sbyte*)(d), _Newsize, (char)(byte)(_Ch), 1ul);
 	}
 
-	internal static std.dd* Assign(std.dd* d, std.dd* _Right, ulong _Roff, ulong _Count)
+	internal static std.NarrowString* Assign(std.NarrowString* d, std.NarrowString* _Right, ulong _Roff, ulong _Count)
 	{
-		return (std.dd*)(StringCopy((sbyte*)(d), 0ul, (sbyte*)(_Right), _Roff, _Count, 1ul));
+		return (std.NarrowString*)(StringCopy((sbyte*)(d), 0ul, (sbyte*)(_Right), _Roff, _Count, 1ul));
 	}
 
-	internal static int Compare(std.dd* _Left, std.dd* _Right)
+	internal static int Compare(std.NarrowString* _Left, std.NarrowString* _Right)
 	{
 		var _Lspan = new ReadOnlySpan<byte>(StringData((sbyte*)(_Left), 1ul), (int)(*((ulong*)(_Left) + 2)));
 		var _Rspan = new ReadOnlySpan<byte>(StringData((sbyte*)(_Right), 1ul), (int)(*((ulong*)(_Right) + 2)));

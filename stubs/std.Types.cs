@@ -20,12 +20,12 @@ namespace std
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 32)]
-	internal struct dd
+	internal struct NarrowString
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 32)]
-	internal struct dm
+	internal struct WideString
 	{
 	}
 
@@ -40,17 +40,17 @@ namespace std
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal struct NativeRecordEight
+	internal struct NarrowStringVector
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal struct NativeRecordTen
+	internal struct DongleVector
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
-	internal struct hs
+	internal struct StringMap
 	{
 	}
 
@@ -80,12 +80,12 @@ namespace std
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 96)]
-	internal struct hd
+	internal struct StringMapNode
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 64)]
-	internal struct en
+	internal struct StringPair
 	{
 	}
 
@@ -195,12 +195,12 @@ namespace std
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct at
+	internal struct DongleIterator
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct az
+	internal struct WideStringIterator
 	{
 	}
 
@@ -215,17 +215,17 @@ namespace std
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct bm
+	internal struct WideStringConstIterator
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct bn
+	internal struct NarrowStringConstIterator
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct bp
+	internal struct NarrowStringIterator
 	{
 	}
 
@@ -239,14 +239,14 @@ namespace std
 	{
 	}
 
-	internal struct gz
+	internal struct WideStringLayout
 	{
 		internal struct _Bxty
 		{
 		}
 	}
 
-	internal struct ha
+	internal struct NarrowStringLayout
 	{
 		internal struct _Bxty
 		{
@@ -309,7 +309,7 @@ namespace std
 	{
 	}
 
-	internal struct ej
+	internal struct codecvt
 	{
 	}
 
@@ -357,7 +357,7 @@ namespace std
 	{
 	}
 
-	internal struct ht
+	internal struct StringLess
 	{
 	}
 

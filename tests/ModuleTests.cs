@@ -124,7 +124,7 @@ public unsafe class ModuleTests
 	[Fact]
 	public void NativeCharBuffers()
 	{
-		var handle = new msclr.interop.details.ft();
+		var handle = new msclr.interop.details.char_buffer();
 
 		Module1.AllocateHandle(&handle, 16ul);
 
@@ -141,9 +141,9 @@ public unsafe class ModuleTests
 	[Fact]
 	public void WideStrings()
 	{
-		var text = new std.dm();
-		var tail = new std.dm();
-		var copy = new std.dm();
+		var text = new std.WideString();
+		var tail = new std.WideString();
+		var copy = new std.WideString();
 
 		foreach (var ch in "abcdefghij")
 		{
@@ -167,9 +167,9 @@ public unsafe class ModuleTests
 	[Fact]
 	public void StringsAtTheInlineLimitAndOnThemselves()
 	{
-		var text = new std.dm();
-		var half = new std.dm();
-		var narrow = new std.dd();
+		var text = new std.WideString();
+		var half = new std.WideString();
+		var narrow = new std.NarrowString();
 
 		foreach (var ch in "abcdefg")
 		{
@@ -198,9 +198,9 @@ public unsafe class ModuleTests
 	[Fact]
 	public void NarrowStrings()
 	{
-		var text = new std.dd();
-		var copy = new std.dd();
-		var longer = new std.dd();
+		var text = new std.NarrowString();
+		var copy = new std.NarrowString();
+		var longer = new std.NarrowString();
 
 		Narrow(&text, "abc");
 		Module1.ResizeNarrowString(&text, 5ul);
@@ -215,7 +215,7 @@ public unsafe class ModuleTests
 		Module1.AssignNarrowStringCopy(&copy, &longer);
 		Assert.Equal("abc" + new string('\0', 17), Text(&copy));
 
-		std.dd ab, abc, b, high;
+		std.NarrowString ab, abc, b, high;
 
 		Narrow(&ab, "ab");
 		Narrow(&abc, "abc");
@@ -248,17 +248,17 @@ public unsafe class ModuleTests
 		Module1.AssignDonglePropsList(&copy, &source);
 		Assert.True(*((void**)(&copy)) != first);
 		Assert.Equal(Snapshot(first, 144), Snapshot(*((void**)(&copy)), 144));
-		*((byte*)(Module1.GetDongleAt((std.NativeRecordTen*)(&copy), 2ul))) = 9;
-		Assert.Equal(3, *((byte*)(Module1.GetDongleAt((std.NativeRecordTen*)(&source), 2ul))));
+		*((byte*)(Module1.GetDongleAt((std.DongleVector*)(&copy), 2ul))) = 9;
+		Assert.Equal(3, *((byte*)(Module1.GetDongleAt((std.DongleVector*)(&source), 2ul))));
 
 		Module1.CopyAssignDonglePropsList(&assigned, &copy);
 		Module1.CopyAssignDonglePropsList(&assigned, &source);
 		Module1.CopyAssignDonglePropsList(&assigned, &assigned);
 
-		std.at it, end;
+		std.DongleIterator it, end;
 		var expected = 1;
 
-		Module1.GetDongleBegin((std.NativeRecordTen*)(&assigned), &it);
+		Module1.GetDongleBegin((std.DongleVector*)(&assigned), &it);
 		Module1.InitDongleIterator(&end, ((uc.Dongle.DongleProperties**)(&assigned))[1], null);
 
 		for (; Module1.NotEqualDongleIterators(&it, &end); Module1.AdvanceDongleIterator(&it))
@@ -271,7 +271,7 @@ public unsafe class ModuleTests
 
 		Module1.ReplaceDonglePropsList(&moved, &copy);
 		Assert.True(Zero(&copy, 24));
-		Assert.Equal(9, *((byte*)(Module1.GetDongleAt((std.NativeRecordTen*)(&moved), 2ul))));
+		Assert.Equal(9, *((byte*)(Module1.GetDongleAt((std.DongleVector*)(&moved), 2ul))));
 		Module1.ClearDonglePropsList(&moved);
 		Module1.ClearDonglePropsList(&assigned);
 		Module1.ClearDonglePropsList(&source);
@@ -281,14 +281,14 @@ public unsafe class ModuleTests
 	[Fact]
 	public void StringVector()
 	{
-		var vector = new std.NativeRecordEight();
+		var vector = new std.NarrowStringVector();
 		var first = Module1.AllocateNarrowStrings((std.hk*)(null), 2ul);
 
 		Narrow(first, "short");
 		Narrow(first + 1, "x");
 		Module1.ResizeNarrowString(first + 1, 20ul);
-		((std.dd**)(&vector))[0] = first;
-		((std.dd**)(&vector))[1] = ((std.dd**)(&vector))[2] = first + 2;
+		((std.NarrowString**)(&vector))[0] = first;
+		((std.NarrowString**)(&vector))[1] = ((std.NarrowString**)(&vector))[2] = first + 2;
 		Assert.Equal("short", Text(Module1.GetNarrowStringAt(&vector, 0ul)));
 		Assert.True(Module1.GetNarrowStringAt(&vector, 1ul) == first + 1);
 		Assert.Equal(20, Text(Module1.GetNarrowStringAt(&vector, 1ul)).Length);
@@ -299,16 +299,16 @@ public unsafe class ModuleTests
 	[Fact]
 	public void SortedStringMap()
 	{
-		var map = new std.hs();
+		var map = new std.StringMap();
 
 		Module1.CreateListHead(&map);
 
-		var head = *((std.hd**)(&map));
-		var nodes = stackalloc std.hd*[3];
+		var head = *((std.StringMapNode**)(&map));
+		var nodes = stackalloc std.StringMapNode*[3];
 		var count = 0;
 		var keys = "";
 		std.ba it, end;
-		std.dd* last = null;
+		std.NarrowString* last = null;
 
 		Module1.InitListIterator(&it, *Module1.GetNodeLink(head), null);
 		Module1.InitListIterator(&end, head, null);
@@ -324,7 +324,7 @@ public unsafe class ModuleTests
 			Assert.True(last == null || Module1.IsLessNarrowString(null, last, key));
 			keys += Text(key);
 			last = key;
-			nodes[count++] = *((std.hd**)(&it));
+			nodes[count++] = *((std.StringMapNode**)(&it));
 		}
 
 		Assert.Equal("abc", keys);
@@ -360,7 +360,7 @@ public unsafe class ModuleTests
 	{
 		var slots = new std.NativeRecordFive();
 		var links = new std.NativeRecordSix();
-		var trees = stackalloc std.hs[5];
+		var trees = stackalloc std.StringMap[5];
 
 		Slots((sbyte**)(&slots));
 		Module1.ClearNodeList(&slots);
@@ -483,7 +483,7 @@ public unsafe class ModuleTests
 		Assert.Equal(3L, *((long*)(&iterator)));
 	}
 
-	private static string Text(std.dm* d)
+	private static string Text(std.WideString* d)
 	{
 		var chars = (((ulong*)(d))[3] < 8ul) ? (char*)(d) : *((char**)(d));
 		var size = (int)(((ulong*)(d))[2]);
@@ -493,7 +493,7 @@ public unsafe class ModuleTests
 		return new string(chars, 0, size);
 	}
 
-	private static string Text(std.dd* d)
+	private static string Text(std.NarrowString* d)
 	{
 		var bytes = (((ulong*)(d))[3] < 16ul) ? (sbyte*)(d) : *((sbyte**)(d));
 		var size = (int)(((ulong*)(d))[2]);
@@ -504,7 +504,7 @@ public unsafe class ModuleTests
 	}
 
 	// An inline narrow string, one byte a character.
-	private static void Narrow(std.dd* d, string text)
+	private static void Narrow(std.NarrowString* d, string text)
 	{
 		new Span<byte>(d, 32).Clear();
 
@@ -518,29 +518,29 @@ public unsafe class ModuleTests
 	}
 
 	// Links "a" at the root, "c" on its right and "b" on the left of "c" to the tree's head.
-	private static void LinkKeys(std.hs* d)
+	private static void LinkKeys(std.StringMap* d)
 	{
-		var head = *((std.hd**)(d));
+		var head = *((std.StringMapNode**)(d));
 		var a = Node(head, head, "a");
 		var c = Node(a, head, "c");
 
-		((std.hd**)(head))[0] = ((std.hd**)(head))[1] = a;
-		((std.hd**)(head))[2] = ((std.hd**)(a))[2] = c;
-		((std.hd**)(c))[0] = Node(c, head, "b");
+		((std.StringMapNode**)(head))[0] = ((std.StringMapNode**)(head))[1] = a;
+		((std.StringMapNode**)(head))[2] = ((std.StringMapNode**)(a))[2] = c;
+		((std.StringMapNode**)(c))[0] = Node(c, head, "b");
 		((ulong*)(d))[1] = 3ul;
 	}
 
-	private static std.hd* Node(std.hd* parent, std.hd* head, string key)
+	private static std.StringMapNode* Node(std.StringMapNode* parent, std.StringMapNode* head, string key)
 	{
 		var node = (sbyte*)(Module1.Allocate(1ul, 96ul, true));
 
-		((std.hd**)(node))[0] = ((std.hd**)(node))[2] = head;
-		((std.hd**)(node))[1] = parent;
+		((std.StringMapNode**)(node))[0] = ((std.StringMapNode**)(node))[2] = head;
+		((std.StringMapNode**)(node))[1] = parent;
 		node[24] = node[25] = 0;
-		Narrow((std.dd*)(node + 32), key);
-		Narrow((std.dd*)(node + 64), "");
+		Narrow((std.NarrowString*)(node + 32), key);
+		Narrow((std.NarrowString*)(node + 64), "");
 
-		return (std.hd*)(node);
+		return (std.StringMapNode*)(node);
 	}
 
 	// A head and two nodes in a ring, next at 0 and prev at 8.
