@@ -71,13 +71,13 @@ internal unsafe partial class Module1
 
 	internal static void CopyByte(sbyte* _Left, sbyte* _Right)
 	{
-		*((sbyte*) _Left) = *(sbyte*) _Right;
+		*_Left = *_Right;
 	}
 
 	internal static sbyte ToSignedByte(int* _Meta)
 	{
 		// Keeps only the low 8 bits. For example, 200 becomes -56 and 255 becomes -1.
-		return (sbyte)(*(int*)(_Meta));
+		return (sbyte)(*_Meta);
 	}
 
 	internal static int ToUnsignedInt(sbyte* _Ch)
@@ -90,14 +90,14 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool EqualInts(int* _Left, int* _Right)
 	{
-		return (*((int*)(_Left)) == *((int*)(_Right)));
+		return (*_Left == *_Right);
 	}
 
 	internal static int NormalizeEofInt(int* _Meta)
 	{
 		// Only -1 (end of file) is mapped to 0, and every other value passes through, so the
 		// result is never the EOF marker.
-		return ((*(int*)(_Meta)) == -1) ? 0 : (*(int*)(_Meta));
+		return (*_Meta == -1) ? 0 : *_Meta;
 	}
 
 	internal static int GetEofValue()
@@ -337,7 +337,7 @@ internal unsafe partial class Module1
 		sbyte* _Last2, 
 		sbyte** _Mid2)
 	{
-		(*(sbyte**)(_Mid2)) = (sbyte*)(_First2);
+		*_Mid2 = _First2;
 
 		// No input is consumed, because _Mid2 is set to _First2. The result is 0 when the first 16
 		// bits of the state are 0 or 1, and 2 for anything larger.
