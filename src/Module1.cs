@@ -59,7 +59,7 @@ internal unsafe partial class Module1
 	{
 		// Wide end-of-file marker. It is compared as a 16-bit value, so a char 0xFFFF compares
 		// equal to it.
-		return 65535;
+		return ushort.MaxValue;
 	}
 
 	internal static sbyte* MoveBytes(sbyte* _First1, sbyte* _First2, ulong _Count)
