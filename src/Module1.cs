@@ -380,14 +380,14 @@ internal unsafe partial class Module1
 		Tidy(d);
 	}
 
-	internal static std.em* IncrementListIterator(std.em* d)
+	internal static std.em* IncrementMapIterator(std.em* d)
 	{
 		Increment((std.hc*)(d));
 
 		return d;
 	}
 
-	internal static std.StringPair* GetListIteratorValue(std.em* d)
+	internal static std.StringPair* GetMapIteratorValue(std.em* d)
 	{
 		// The node value starts 32 bytes into the node, after the link fields at offsets 0, 8 and
 		// 16.
@@ -395,12 +395,12 @@ internal unsafe partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool NotEqualListIterators(std.ba* d, std.ba* _Right)
+	internal static bool NotEqualMapIterators(std.ba* d, std.ba* _Right)
 	{
 		return (*((long*)(d)) != *((long*)(_Right)));
 	}
 
-	internal static std.em* CopyListIterator(std.bb* d, std.em* s)
+	internal static std.em* CopyMapIterator(std.bb* d, std.em* s)
 	{
 		*((long*)(s)) = *((long*)(d));
 
@@ -585,7 +585,7 @@ internal unsafe partial class Module1
 		return s;
 	}
 
-	internal static std.em* InitListIterator(std.em* d, std.StringMapNode* _Pnode, std.hq* _Plist)
+	internal static std.em* InitMapIterator(std.em* d, std.StringMapNode* _Pnode, std.hq* _Plist)
 	{
 		*((std.StringMapNode**)(d)) = _Pnode;
 
@@ -593,56 +593,56 @@ internal unsafe partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool EqualListIterators(std.ba* d, std.ba* _Right)
+	internal static bool EqualMapIterators(std.ba* d, std.ba* _Right)
 	{
 		return (*((long*)(d)) == *((long*)(_Right)));
 	}
 
-	internal static std.ba* IncrementListIterator(std.ba* d)
+	internal static std.ba* IncrementMapIterator(std.ba* d)
 	{
 		Increment((std.hc*)(d));
 
 		return d;
 	}
 
-	internal static std.StringPair* GetListIteratorValue(std.ba* d)
+	internal static std.StringPair* GetMapIteratorValue(std.ba* d)
 	{
 		return ((std.StringPair*)((*((sbyte**)(d))) + 32));
 	}
 
-	internal static std.hr* SelectListAllocator(std.hr* d, std.hr* s, std._Nil _Tag)
+	internal static std.hr* SelectMapAllocator(std.hr* d, std.hr* s, std._Nil _Tag)
 	{
 		return s;
 	}
 
-	internal static std.StringMapNode** GetListHeadSlot(std.StringMap* d)
+	internal static std.StringMapNode** GetMapHeadSlot(std.StringMap* d)
 	{
 		return (std.StringMapNode**)(d);
 	}
 
-	internal static std.hq* GetListProxy(std.StringMap* d)
+	internal static std.hq* GetMapProxy(std.StringMap* d)
 	{
 		return (std.hq*)(d);
 	}
 
-	internal static std.hr* GetListNodeAllocator(std.StringMap* d)
+	internal static std.hr* GetMapNodeAllocator(std.StringMap* d)
 	{
 		return (std.hr*)(d);
 	}
 
-	internal static std.StringLess* GetListComparer(std.StringMap* d)
+	internal static std.StringLess* GetMapComparer(std.StringMap* d)
 	{
 		return (std.StringLess*)(d);
 	}
 
-	internal static void FreeListHead(std.StringMap* d)
+	internal static void FreeMapHead(std.StringMap* d)
 	{
-		// List nodes are freed as one 96-byte block. FreeListNode and DeallocateListNodes use the
+		// Map nodes are freed as one 96-byte block. FreeMapNode and DeallocateMapNodes use the
 		// same size, and all three must agree.
 		Deallocate(*((void**) (d)), 1ul, 96ul);
 	}
 
-	internal static std.StringMapNode** GetListHeadNode(std.bb* d)
+	internal static std.StringMapNode** GetMapHeadNode(std.bb* d)
 	{
 		return (*((std.StringMapNode***)(d)));
 	}
@@ -905,64 +905,64 @@ internal unsafe partial class Module1
 		return 384307168202282325ul;
 	}
 
-	internal static std.jf* GetListStorage(std.je* d)
+	internal static std.jf* GetMapStorage(std.je* d)
 	{
 		return (std.jf*)(d);
 	}
 
-	internal static std.jf* GetListStorageConst(std.je* d)
+	internal static std.jf* GetMapStorageConst(std.je* d)
 	{
 		return (std.jf*)(d);
 	}
 
-	internal static std.StringLess* GetListComparer(std.je* d)
+	internal static std.StringLess* GetMapComparer(std.je* d)
 	{
 		return (std.StringLess*)(d);
 	}
 
-	internal static std.hq* GetListProxy(std.jf* d)
+	internal static std.hq* GetMapProxy(std.jf* d)
 	{
 		return (std.hq*)(d);
 	}
 
-	internal static std.hr* GetListNodeAllocator(std.jf* d)
+	internal static std.hr* GetMapNodeAllocator(std.jf* d)
 	{
 		return (std.hr*)(d);
 	}
 
-	internal static std.ba* InitListIterator(std.ba* d, std.StringMapNode* _Pnode, std.hq* _Plist)
+	internal static std.ba* InitMapIterator(std.ba* d, std.StringMapNode* _Pnode, std.hq* _Plist)
 	{
 		*((std.StringMapNode**)(d)) = _Pnode;
 
 		return d;
 	}
 
-	internal static std.jh* CopyListAllocator(std.jh* d, std.jh* _Al)
+	internal static std.jh* CopyMapAllocator(std.jh* d, std.jh* _Al)
 	{
 		return d;
 	}
 
-	internal static std.StringMapNode** GetListHeadSlotConst(std.StringMap* d)
+	internal static std.StringMapNode** GetMapHeadSlotConst(std.StringMap* d)
 	{
 		return (std.StringMapNode**)(d);
 	}
 
-	internal static std.hq* GetListProxyConst(std.StringMap* d)
+	internal static std.hq* GetMapProxyConst(std.StringMap* d)
 	{
 		return (std.hq*)(d);
 	}
 
-	internal static std.hr* GetListNodeAllocatorConst(std.StringMap* d)
+	internal static std.hr* GetMapNodeAllocatorConst(std.StringMap* d)
 	{
 		return (std.hr*)(d);
 	}
 
-	internal static std.StringLess* GetListComparerConst(std.StringMap* d)
+	internal static std.StringLess* GetMapComparerConst(std.StringMap* d)
 	{
 		return (std.StringLess*)(d);
 	}
 
-	internal static void FreeListNode(std.StringMap* d, 
+	internal static void FreeMapNode(std.StringMap* d, 
 		std.StringMapNode* _Pnode)
 	{
 		Deallocate(_Pnode, 1ul, 96ul);
@@ -973,7 +973,7 @@ internal unsafe partial class Module1
 		return ((std.StringMapNode**)(_Pnode));
 	}
 
-	internal static std.NarrowString* GetListValue(std.bb* d, 
+	internal static std.NarrowString* GetMapKey(std.bb* d, 
 		std.StringPair* _Val)
 	{
 		return ((std.NarrowString*)(_Val));
@@ -1264,7 +1264,7 @@ internal unsafe partial class Module1
 		return _Val;
 	}
 
-	internal static std.hc* InitListIterator(std.hc* d, std.StringMapNode* _Pnode, std.hq* _Plist)
+	internal static std.hc* InitMapIterator(std.hc* d, std.StringMapNode* _Pnode, std.hq* _Plist)
 	{
 		*((std.StringMapNode**)(d)) = _Pnode;
 
@@ -1336,17 +1336,17 @@ internal unsafe partial class Module1
 		return d;
 	}
 
-	internal static std.StringLess* GetListComparerConst(std.je* d)
+	internal static std.StringLess* GetMapComparerConst(std.je* d)
 	{
 		return (std.StringLess*)(d);
 	}
 
-	internal static std.hq* GetListProxyConst(std.jf* d)
+	internal static std.hq* GetMapProxyConst(std.jf* d)
 	{
 		return (std.hq*)(d);
 	}
 
-	internal static std.hr* GetListNodeAllocatorConst(std.jf* d)
+	internal static std.hr* GetMapNodeAllocatorConst(std.jf* d)
 	{
 		return (std.hr*)(d);
 	}
@@ -1356,7 +1356,7 @@ internal unsafe partial class Module1
 		return ((std.StringMapNode**)(_Pnode));
 	}
 
-	internal static void DeallocateListNodes(std.hr* d,
+	internal static void DeallocateMapNodes(std.hr* d,
 		std.StringMapNode* _Ptr,
 		ulong _Count)
 	{
@@ -1364,16 +1364,16 @@ internal unsafe partial class Module1
 	}
 
 	[SpecialName]
-	internal static std.jh* AssignListAllocator(std.jh* d, std.jh* _Right)
+	internal static std.jh* AssignMapAllocator(std.jh* d, std.jh* _Right)
 	{
 		return d;
 	}
 
 	/// <summary>
-	/// The head node is stored in the first pointer slot of d. FreeListHead later releases that
+	/// The head node is stored in the first pointer slot of d. FreeMapHead later releases that
 	/// slot as a 96-byte block.
 	/// </summary>
-	internal static void CreateListHead(std.StringMap* d)
+	internal static void CreateMapHead(std.StringMap* d)
 	{
 		*((void**)(d)) = NewHeadNode(d);
 	}

@@ -301,7 +301,7 @@ public unsafe class ModuleTests
 	{
 		var map = new std.StringMap();
 
-		Module1.CreateListHead(&map);
+		Module1.CreateMapHead(&map);
 
 		var head = *((std.StringMapNode**)(&map));
 		var nodes = stackalloc std.StringMapNode*[3];
@@ -310,16 +310,16 @@ public unsafe class ModuleTests
 		std.ba it, end;
 		std.NarrowString* last = null;
 
-		Module1.InitListIterator(&it, *Module1.GetNodeLink(head), null);
-		Module1.InitListIterator(&end, head, null);
-		Assert.True(Module1.EqualListIterators(&it, &end));
+		Module1.InitMapIterator(&it, *Module1.GetNodeLink(head), null);
+		Module1.InitMapIterator(&end, head, null);
+		Assert.True(Module1.EqualMapIterators(&it, &end));
 
 		LinkKeys(&map);
-		Module1.InitListIterator(&it, *Module1.GetNodeLink(head), null);
+		Module1.InitMapIterator(&it, *Module1.GetNodeLink(head), null);
 
-		for (; !Module1.EqualListIterators(&it, &end); Module1.IncrementListIterator(&it))
+		for (; !Module1.EqualMapIterators(&it, &end); Module1.IncrementMapIterator(&it))
 		{
-			var key = Module1.GetListValue(null, Module1.GetListIteratorValue(&it));
+			var key = Module1.GetMapKey(null, Module1.GetMapIteratorValue(&it));
 
 			Assert.True(last == null || Module1.IsLessNarrowString(null, last, key));
 			keys += Text(key);
@@ -331,10 +331,10 @@ public unsafe class ModuleTests
 
 		for (var pos = 0; pos < 3; ++pos)
 		{
-			Module1.FreeListNode(&map, nodes[pos]);
+			Module1.FreeMapNode(&map, nodes[pos]);
 		}
 
-		Module1.FreeListHead(&map);
+		Module1.FreeMapHead(&map);
 	}
 
 	[Fact]
@@ -369,7 +369,7 @@ public unsafe class ModuleTests
 
 		for (var pos = 0; pos < 5; ++pos)
 		{
-			Module1.CreateListHead(trees + pos);
+			Module1.CreateMapHead(trees + pos);
 			LinkKeys(trees + pos);
 		}
 
